@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using Microsoft.Win32;
+
+namespace EmissionCalculator
+{
+    public static class WebBrowserUtils
+    {
+        static string CleanifyBrowserPath(string p)
+        {
+            // Takes the text between the first pair of quotes, the executable path in a command
+            // such as "path" "%1"; an unquoted value throws here.
+            var substrings = p.Split('"');
+            return substrings[1];
+        }
+
+        public static void OpenUrl(string url)
+        {
+            if (string.IsNullOrWhiteSpace(url)) return;
+            // Quotes inside the URL are encoded as %22 so the URL stays one quoted argument.
+            Process.Start(GetDefaultBrowserPath(), "\"" + url.Replace("\"", "%22") + "\"");
+        }
+
+        public static string GetDefaultBrowserPath()
+        {
+            const string key = @"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http";
+            const string key2 = @"$BROWSER$\shell\open\command";
+            RegistryKey regKey = null;
+
+            try
+            {
+                // The per-user UserChoice ProgId is preferred; the HTTP class command and then the
+                // association key itself are the fallbacks.
+                regKey = Registry.CurrentUser.OpenSubKey(key + "\\UserChoice", false);
+                if (regKey == null)
+                {
+                    var regKey2 = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false);
+                    if (regKey2 == null)
+                    {
+                        regKey2 = Registry.CurrentUser.OpenSubKey(key, false);
+                    }
+                    string path1 = CleanifyBrowserPath(regKey2?.GetValue(null) as string);
+                    regKey2?.Close();
+                    return path1;
+                }
+                string browser = regKey.GetValue("ProgId").ToString();
+                regKey.Close();
+
+                string key3 = key2.Replace("$BROWSER$", browser);
+
+                var regKey3 = Registry.ClassesRoot.OpenSubKey(key3, false);
+                string path2 = CleanifyBrowserPath(regKey3?.GetValue(null) as string);
+                regKey3?.Close();
+                return path2;
+            }
+            catch (Exception ex)
+            {
+                // Any registry or parsing failure is logged and gives null, which OpenUrl then
+                // passes on to Process.Start.
+                Logging.Error(ex.Message, "GetDefaultBrowserPath");
+                return null;
+            }
+        }
+    }
+}
