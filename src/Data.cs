@@ -88,8 +88,8 @@ namespace EmissionCalculator {
         }
 
         /// <summary>
-        /// Children whose ReportCalculation is Undefined are not counted, so the percentages are
-        /// relative only to the children that take part.
+        /// Every child is counted, since Exclude is the lowest ReportCalculation, so the percentages
+        /// are relative to all children.
         /// </summary>
         public double ChildAreaPercent =>
             (!ChildrenArea.IsZeroOrInfOrNaN())
@@ -113,7 +113,7 @@ namespace EmissionCalculator {
         public double NormArea {
             // A hump's normalized area is its raw area minus the peaks lying inside StartX..EndX,
             // taken from the AllPeak signal when it exists and otherwise from the sample's own
-            // non-hump compounds that are not Undefined.
+            // non-hump compounds, whatever their ReportCalculation.
             get {
                 if (PeakType == PeakType.Hump){
                     var s = Sample.Signals[SignalType.AllPeak];
@@ -176,22 +176,21 @@ namespace EmissionCalculator {
         public double Amount => Sample.CalcAmount(NormArea);
 
         /// <summary>
-        /// Undefined and Exclude compounds yield NaN, so they drop out of the reported amount.
+        /// Exclude compounds yield NaN, so they drop out of the reported amount.
         /// </summary>
         public double AmountReport {
             get {
-                return ReportCalculation == ReportCalculation.Undefined ||
-                       ReportCalculation == ReportCalculation.Exclude
+                return ReportCalculation == ReportCalculation.Exclude
                     ? Double.NaN
                     : Amount;
             }
         }
         /// <summary>
-        /// Unlike AmountReport, excluded compounds still count here; only Undefined is left out.
+        /// As in AmountReport, Exclude compounds yield NaN and are left out.
         /// </summary>
         public double AmountSum {
             get {
-                return ReportCalculation == ReportCalculation.Undefined
+                return ReportCalculation == ReportCalculation.Exclude
                     ? Double.NaN
                     : Amount;
             }
@@ -249,10 +248,10 @@ namespace EmissionCalculator {
             // status, and Report for children.
             if (ReviewStatus               != ReviewStatus.GTentative)
                                          config[key]["ReviewStatus"      ].StringValue = $"{ReviewStatus}";
-            // ReportCalculation is stored when it is Undefined, when a parent is not Undefined, or
+            // ReportCalculation is stored when it is Exclude, when a parent is not Exclude, or
             // when a child is anything other than Report.
-            if (ReportCalculation          == ReportCalculation.Undefined ||
-                 HasChildren && ReportCalculation  > ReportCalculation.Undefined ||
+            if (ReportCalculation          == ReportCalculation.Exclude ||
+                 HasChildren && ReportCalculation  > ReportCalculation.Exclude ||
                 IsChild && ReportCalculation != ReportCalculation.Report)
                                          config[key]["ReportCalculation" ].StringValue = $"{ReportCalculation}";
         }
@@ -428,20 +427,20 @@ namespace EmissionCalculator {
             $"{Signal.Type}|{RetentionTime:F3}";
 
         /// <summary>
-        /// Setting any defined value on a child excludes its parent and gives every sibling the
-        /// same value. Setting a value on a parent excludes all of its children, so a parent and
-        /// its children are never reported together.
+        /// Setting any value but Exclude on a child excludes its parent and gives every sibling the
+        /// same value. Setting such a value on a parent excludes all of its children, so a parent
+        /// and its children are never reported together.
         /// </summary>
         public ReportCalculation ReportCalculation {
             get => _reportCalculation;
             set {
                 if (_reportCalculation == value) return;
                 _reportCalculation = value;
-                // Undefined does not spread to the parent or the children.
-                if (ReportCalculation == ReportCalculation.Undefined) return;   // Nothing else to change
+                // Exclude does not spread to the parent or the children.
+                if (ReportCalculation == ReportCalculation.Exclude) return;   // Nothing else to change
                 // The sibling loop runs while this child already holds the new value, so the
                 // equality check ends the recursion.
-                if (IsChild && Parent.ReportCalculation > ReportCalculation.Undefined) {
+                if (IsChild && Parent.ReportCalculation > ReportCalculation.Exclude) {
                     Parent.ReportCalculation = ReportCalculation.Exclude;
                     Parent.Children.ForEach(c => c.ReportCalculation = value);
                 }

@@ -81,9 +81,9 @@ namespace EmissionCalculator
       // Data always starts at row 1, column 0; row 0 is left for the template's headings.
       WorksheetCell cell = ws.Rows[1].Cells[0];
 
-      // Only compounds whose report calculation is HitAndReport or higher are listed, the same
+      // Only compounds whose report calculation is Report or higher are listed, the same
       // filter the compound table uses.
-      IEnumerable<Compound> pks = sample.Where(c => c.ReportCalculation >= Calc.HitAndReport);
+      IEnumerable<Compound> pks = sample.Where(c => c.ReportCalculation >= ReportCalculation.Report);
       switch (signalType)
       {
         // Deconvoluted compounds are listed together with ordinary peaks.
@@ -168,7 +168,7 @@ namespace EmissionCalculator
     static void Compounds(Sample sample, Worksheet ws, List<string> namedRefs)
     {
       // The compounds in this list, in this order, become the table rows, one compound per row.
-      List<Compound> pks = sample.Where(c => c.ReportCalculation >= Calc.HitAndReport).ToList();
+      List<Compound> pks = sample.Where(c => c.ReportCalculation >= ReportCalculation.Report).ToList();
 
       // Calculate needed data region
       var ix = pks.Count;

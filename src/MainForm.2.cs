@@ -1,4 +1,3 @@
-using AgilentDA;
 using Infragistics.Documents.Excel;
 using MoreLinq;
 using SharpConfig;
@@ -9,15 +8,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using AgilentDA.Hardware;
-using AgilentDA.Workflow;
-using BaseCommon;
-using DataBaseUtils;
-using MassHunterExtensions;
 using TenTec.Windows.iGridLib;
 using Font = System.Drawing.Font;
 using MessageBox = System.Windows.Forms.MessageBox;
-using SettingPermit = AgilentDA.Hardware.SettingPermit;
 
 namespace EmissionCalculator
 {

@@ -4,10 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Documents.Excel;
 using MoreLinq;
-using Qual;
-using Qual.Common;
-using Qual.Definitions;
-using Qual.Forms;
 using SharpConfig;
 using TenTec.Windows.iGridLib;
 using iGColPattern = TenTec.Windows.iGridLib.iGColPattern;
@@ -152,7 +148,7 @@ namespace EmissionCalculator
             {
                 // The comparison is strict, so a compound whose area equals the threshold stays as
                 // it is. ForEach runs eagerly.
-                sample.Where(c => c.NormArea < Sample.AreaThreshold).ForEach(c => c.ReportCalculation = ReportCalculation.Exclude);
+                sample.Where(c => c.NormArea < sample.AreaThreshold).ForEach(c => c.ReportCalculation = ReportCalculation.Exclude);
                 // The sample is flagged as modified even when no compound fell below the
                 // threshold.
                 sample.Modified = true;

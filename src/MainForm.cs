@@ -308,6 +308,7 @@ namespace EmissionCalculator
             nupDominantMassesThreshold.Value = (decimal)AppSettings.Default.DominantMassesThreshold;
             cbDominantHighestWithHash.Checked = AppSettings.Default.DominantHighestWithHash;
             cbDominantMassAppendToName.Checked = AppSettings.Default.DominantMassesAppendToName;
+            cbDominantMassesOrderByMass.Checked = AppSettings.Default.DominantMassesOrderByMass;
 
             // Lines is given a new array, so later edits in the text box do not change the
             // setting's collection directly.

@@ -151,7 +151,7 @@ namespace EmissionCalculator
           color = color.Blend(sample.Reject ? Color.Red : Color.Lime, 0.7);
           break;
         case SampleAttribute.SampleType:
-          if ( sample.SampleType == SampleType.Undefined ) 
+          if ( sample.SampleType == SampleType.Unknown ) 
           { 
             color = color.Blend( Color.Red, 0.7 ); 
           }
@@ -169,7 +169,7 @@ namespace EmissionCalculator
           }
           break;
         case SampleAttribute.AnalysisType:
-          if ( sample.AnalysisType == AnalysisType.Undefined ) 
+          if ( sample.AnalysisType == AnalysisType.Unknown ) 
           { 
             color = color.Blend( Color.Red, 0.7 ); 
           }
@@ -659,6 +659,11 @@ namespace EmissionCalculator
 
     private void gridCompound_CellDoubleClick( object sender, iGCellDoubleClickEventArgs e )
     {
+      // The current cell's compound is matched with every compound of its sample (itself gives
+      // 100); the scores show in the SpectrumMatch column.
+      if ( _compound?.Spectrum == null ) { return; }
+      _compound.Sample.ForEach( c => c.SpectrumMatch = NxySpectrum.Match( _compound, c ) );
+      gridCompound.Invalidate();
     }
 
 

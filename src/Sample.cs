@@ -229,16 +229,16 @@ namespace EmissionCalculator {
 
             // The non-hump total is only a fallback. When an AllPeak signal exists, its raw areas
             // are used instead.
-            var totalAreaPercent = Where(c => c.PeakType != PeakType.Hump && c.ReportCalculation >= 1).Sum(c => c.NormArea);
-            _totalAreaH = Where(c => c.PeakType == PeakType.Hump && c.ReportCalculation >= 1).Sum(c => c.NormArea);
+            var totalAreaPercent = this.Where(c => c.PeakType != PeakType.Hump && c.ReportCalculation >= ReportCalculation.Sum).Sum(c => c.NormArea);
+            _totalAreaH = this.Where(c => c.PeakType == PeakType.Hump && c.ReportCalculation >= ReportCalculation.Sum).Sum(c => c.NormArea);
 
             var signal = Signals[SignalType.AllPeak];
             _totalAreaP = signal?.Sum(c => c.Area) ?? totalAreaPercent;
 
             // Reported compounds are numbered 1, 2, 3... in list order, and compounds below
-            // AreaPercent get 0.
+            // Report get 0.
             int index = 1;
-            ForEach(c => c.ReportIndex = c.ReportCalculation >= ReportCalculation.AreaPercent ? index++ : 0);
+            ForEach(c => c.ReportIndex = c.ReportCalculation >= ReportCalculation.Report ? index++ : 0);
 
             // Totals stay cached until CorrelateCompounds or setting Modified to true marks them
             // stale again.
@@ -289,17 +289,17 @@ namespace EmissionCalculator {
                         if (string.Equals(c.Hit?.Name, child.Hit?.Name)) cn(child);
                         if ((c.Hit?.MatchScore ?? 0.0) >= (child.Hit?.MatchScore ?? 0.0)) cn(child);
                     } else if (c.Children.All(p => string.Equals(p.Hit?.Name, c.Hit?.Name)))
-                        c.Children.ForEach(cn);
+                        c.Children.ToList().ForEach(cn);
                 });
             }
 
             // Math.Sign of the difference turns the double gap between sort values into -1, 0 or 1
             // for the comparer, so tiny differences still order correctly.
             Sort((c1, c2) => Math.Sign(c1.SortValue - c2.SortValue));
-            // A peak with children gets NoAreaPercent, while its children and any childless
-            // compound get AreaPercent. This keeps a split-out peak from being counted together
+            // A peak with children gets Exclude, while its children and any childless
+            // compound get Report. This keeps a split-out peak from being counted together
             // with its own children.
-            ForEach(c => c.ReportCalculation = (c.IsChild || !c.HasChildren) ? ReportCalculation.AreaPercent : ReportCalculation.NoAreaPercent);
+            ForEach(c => c.ReportCalculation = (c.IsChild || !c.HasChildren) ? ReportCalculation.Report : ReportCalculation.Exclude);
             Dirty = true;
         }
 
@@ -334,7 +334,7 @@ namespace EmissionCalculator {
                 if (x.IsZeroOrInfOrNaN()) return null;
                 // The calibration compound is the peak whose retention time is closest to the
                 // expected time from the quantitation for this analysis type.
-                return signal.MinBy(cx => Math.Abs(cx.RetentionTime - x));
+                return signal.MinBy(cx => Math.Abs(cx.RetentionTime - x)).First();
             }
         }
 

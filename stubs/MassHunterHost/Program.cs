@@ -1,1 +1,112 @@
-class Program { static void Main() { } }
+// Stand-in for the analysis host program that loads the add-in, written for this project; see README.md.
+// Does the host's part only: registers its folders as its installer would, opens the data files of a folder,
+// shows a host window and runs the add-in's script on it (the add-in then finds the window, shows MainForm and
+// fetches the data).
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Qualitative;
+using Microsoft.Win32;
+
+namespace MassHunterHost
+{
+  public static class Program
+  {
+    public const string Title = "Agilent MassHunter Qualitative Analysis (stand-in)";
+
+    [STAThread]
+    public static int Main(string[] args)
+    {
+      var folder = args.Length > 0 ? args[0] : Environment.CurrentDirectory;
+      if (!Directory.Exists(folder))
+      {
+        Console.Error.WriteLine($"Usage: MassHunterHost.exe <folder of *.D data files>; not found: {folder}");
+        return 2;
+      }
+      try
+      {
+        RegisterCustomerHome(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "MassHunter"));
+        RegisterDefaultBrowser();
+      }
+      catch (Exception e) when (e is UnauthorizedAccessException || e is IOException || e is System.Security.SecurityException)
+      {
+        Console.Error.WriteLine($"Registry not written: {e.Message}");
+      }
+      var appManager = new AppManager();
+      var ids = appManager.OpenDataFolder(folder);
+      Console.WriteLine($"Opened {ids.Count} data files from {Path.GetFullPath(folder)}");
+      Application.EnableVisualStyles();
+      Application.Run(CreateHostWindow(appManager, folder));
+      return 0;
+    }
+
+    /// <summary>
+    /// The host's main window. Once shown, it runs the add-in the way the host runs a script: __ScriptProxy gets the AppManager, the
+    /// script parameters and the host's script environment, and ScriptMain is called on the UI thread.
+    /// </summary>
+    public static Form CreateHostWindow(AppManager appManager, string folder)
+    {
+      var form = new Form { Text = Title, Size = new Size(800, 500), StartPosition = FormStartPosition.CenterScreen };
+      var files = string.Join(Environment.NewLine, appManager.DataFiles.Values.Select(f => f.Name));
+      form.Controls.Add(new TextBox
+      {
+        Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical,
+        Text = $"Data files ({Path.GetFullPath(folder)}):{Environment.NewLine}{files}"
+      });
+      form.Shown += (sender, e) =>
+      {
+        var parameters = new QualScriptParameters();
+        var script = new __ScriptNamespace.__ScriptProxy(appManager, parameters, appManager.CreateScriptEnvironment(parameters));
+        script.ScriptMain();
+      };
+      return form;
+    }
+
+    /// <summary>As the host's installer: HKLM\SOFTWARE\Agilent\MassHunter CustomerHome, written only if missing, and its folders.</summary>
+    public static string RegisterCustomerHome(string defaultHome)
+    {
+      using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Agilent\MassHunter"))
+      {
+        var home = key.GetValue("CustomerHome") as string;
+        if (string.IsNullOrWhiteSpace(home))
+        {
+          home = defaultHome;
+          key.SetValue("CustomerHome", home);
+          Console.WriteLine($"Registered MassHunter CustomerHome {home}");
+        }
+        // The method folders let the add-in's signal methods load a peak or a hump integration (see stubs/MassHunter/README.md).
+        foreach (var sub in new[] { "Library", "Methods", Path.Combine("Methods", "Emission_VOC.m"), Path.Combine("Methods", "Emission_VOC_Hump.m") })
+        {
+          Directory.CreateDirectory(Path.Combine(home, sub));
+        }
+        return home;
+      }
+    }
+
+    /// <summary>Registers xdg-open as the default web browser where src/WebBrowserUtils.cs looks it up, only if none is registered.</summary>
+    public static void RegisterDefaultBrowser()
+    {
+      const string userChoice = @"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http\UserChoice";
+      using (var existing = Registry.CurrentUser.OpenSubKey(userChoice, false))
+      using (var http = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false))
+      {
+        if (existing != null || http?.GetValue(null) != null)
+        {
+          return;
+        }
+      }
+      var xdgOpen = File.Exists("/usr/bin/xdg-open") ? "/usr/bin/xdg-open" : "xdg-open";
+      using (var command = Registry.ClassesRoot.CreateSubKey(@"XdgOpenURL\shell\open\command"))
+      {
+        command.SetValue(null, $"\"{xdgOpen}\" \"%1\"");
+      }
+      using (var choice = Registry.CurrentUser.CreateSubKey(userChoice))
+      {
+        choice.SetValue("ProgId", "XdgOpenURL");
+      }
+      Console.WriteLine($"Registered default browser {xdgOpen}");
+    }
+  }
+}
