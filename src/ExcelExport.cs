@@ -212,7 +212,7 @@ namespace EmissionCalculator
       maxEndRow = minStartRow + ix - 1;
       // Need at least 1 row to copy from
       // Second row MUST be blank
-      if (maxEndRow > minStartRow + 1)
+      if (maxEndRow > minStartRow)
       {
         // Insert a dummy comment in 1st new row to prevent copying comments from 1st data row
         ws.Rows[minStartRow + 1].Cells[minStartColumn].Comment = new WorksheetCellComment();

@@ -107,6 +107,7 @@ namespace EmissionCalculator
             TenTec.Windows.iGridLib.iGColPattern iGColPattern267 = new TenTec.Windows.iGridLib.iGColPattern();
             TenTec.Windows.iGridLib.iGColPattern iGColPattern268 = new TenTec.Windows.iGridLib.iGColPattern();
             TenTec.Windows.iGridLib.iGColPattern iGColPattern269 = new TenTec.Windows.iGridLib.iGColPattern();
+            TenTec.Windows.iGridLib.iGColPattern iGColPattern270 = new TenTec.Windows.iGridLib.iGColPattern();
             TenTec.Windows.iGridLib.iGDropDownListItem iGDropDownListItem19 = new TenTec.Windows.iGridLib.iGDropDownListItem();
             TenTec.Windows.iGridLib.iGDropDownListItem iGDropDownListItem20 = new TenTec.Windows.iGridLib.iGDropDownListItem();
             TenTec.Windows.iGridLib.iGDropDownListItem iGDropDownListItem21 = new TenTec.Windows.iGridLib.iGDropDownListItem();
@@ -1070,6 +1071,11 @@ namespace EmissionCalculator
             iGColPattern237.Key = "HitMatchScore";
             iGColPattern237.SortOrder = TenTec.Windows.iGridLib.iGSortOrder.None;
             iGColPattern237.Text = "Match";
+            iGColPattern270.CellStyle = this.cellStyleF0;
+            iGColPattern270.ColHdrStyle = this.hdrStyle;
+            iGColPattern270.Key = "SpectrumMatch";
+            iGColPattern270.SortOrder = TenTec.Windows.iGridLib.iGSortOrder.None;
+            iGColPattern270.Text = "Isomer";
             iGColPattern238.CellStyle = this.cellStyleF0;
             iGColPattern238.ColHdrStyle = this.hdrStyle;
             iGColPattern238.Key = "Area";
@@ -1206,6 +1212,7 @@ namespace EmissionCalculator
             iGColPattern235,
             iGColPattern236,
             iGColPattern237,
+            iGColPattern270,
             iGColPattern238,
             iGColPattern239,
             iGColPattern240,

@@ -613,6 +613,7 @@ namespace EmissionCalculator
       var attr = CompoundAttributes.GetValue(gridCompound.Cols[e.ColIndex].Key);
       switch ( attr )
       {
+        case CompoundAttribute.GroupName:
         case CompoundAttribute.CompoundComment:
           compound[attr] = e.NewText;
           break;

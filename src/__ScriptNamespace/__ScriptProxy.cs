@@ -746,6 +746,8 @@ namespace __ScriptNamespace
       // Modified samples are saved before the list is cleared and rebuilt from the host.
       Data.SaveModifiedSamples();
       Data.Samples.Clear();
+      // The retention index calibration is rebuilt from the fetched samples on its next use.
+      Data.RiCal = null;
       WriteHierarchyToLog();
       Query.ClearConditions();
       Query.OrConditions = false;

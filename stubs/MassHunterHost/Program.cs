@@ -81,18 +81,38 @@ namespace MassHunterHost
         {
           Directory.CreateDirectory(Path.Combine(home, sub));
         }
+        // The hazard lists the add-in reads by default (<home>\EmissionCalculator\Hazards\...): the demo ones
+        // (stubs/DemoData/Hazards) are placed there when missing, as the installer would place the real lists.
+        var dir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+        while (dir != null && !Directory.Exists(Path.Combine(dir, "stubs", "DemoData", "Hazards"))) dir = Path.GetDirectoryName(dir);
+        if (dir != null)
+        {
+          var hazards = Path.Combine(dir, "stubs", "DemoData", "Hazards");
+          foreach (var file in Directory.GetFiles(hazards, "*", SearchOption.AllDirectories))
+          {
+            var copy = Path.Combine(home, "EmissionCalculator", "Hazards", file.Substring(hazards.Length + 1));
+            if (File.Exists(copy)) continue;
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+          }
+        }
         return home;
       }
     }
 
-    /// <summary>Registers xdg-open as the default web browser where src/WebBrowserUtils.cs looks it up, only if none is registered.</summary>
+    /// <summary>
+    /// Registers xdg-open as the default web browser where src/WebBrowserUtils.cs looks it up, only if none is registered.
+    /// A UserChoice whose ProgId has no command counts as none (Mono keeps HKCU in ~/.mono/registry and HKCR under
+    /// MONO_REGISTRY_PATH, so a choice can outlive the command it names).
+    /// </summary>
     public static void RegisterDefaultBrowser()
     {
       const string userChoice = @"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http\UserChoice";
       using (var existing = Registry.CurrentUser.OpenSubKey(userChoice, false))
       using (var http = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false))
+      using (var chosen = existing?.GetValue("ProgId") is string progId ? Registry.ClassesRoot.OpenSubKey(progId + @"\shell\open\command", false) : null)
       {
-        if (existing != null || http?.GetValue(null) != null)
+        if (existing != null ? chosen?.GetValue(null) != null : http?.GetValue(null) != null)
         {
           return;
         }

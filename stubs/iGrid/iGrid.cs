@@ -351,10 +351,18 @@ namespace TenTec.Windows.iGridLib
         {
             if (ColumnCount == 0) return;
             if (IsCurrentCellInEditMode) CancelEditCurCell();
+            var hadCurrent = CurrentCell != null;
             _quiet++;
             try
             {
                 base.RowCount = count;
+                // New rows give iGrid no current or selected cell; the view makes its first cell both.
+                if (!hadCurrent && CurrentCell != null)
+                {
+                    var first = CurrentCell;
+                    CurrentCell = null;
+                    first.Selected = false;
+                }
             }
             finally
             {

@@ -64,7 +64,7 @@ namespace EmissionCalculator.Tests
   /// The add-in started as the host starts it, once per run: the host stand-in opens a copy of the demo data, shows its
   /// window on a UI thread of its own and runs the script there; tests act on the UI thread through Ui.
   /// </summary>
-  public sealed class StartedProgram
+  public sealed class StartedProgram : IDisposable
   {
     public AppManager Host;
     public Form HostWindow;
@@ -92,6 +92,12 @@ namespace EmissionCalculator.Tests
     }
 
     public MainForm Main => MainForm.Instance;
+
+    /// <summary>Closes the windows on their own thread at the end of the run, so none is left to the finalizers.</summary>
+    public void Dispose()
+    {
+      Ui(() => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Dispose()));
+    }
 
     public T Ui<T>(Func<T> f) => (T)HostWindow.Invoke(f);
 
