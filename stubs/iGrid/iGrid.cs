@@ -44,6 +44,9 @@ namespace TenTec.Windows.iGridLib
         private string _editStartText;
         private int _curRow = -1;
         private int _curCol = -1;
+        // Shows the header tool tips (the view shows no column ToolTipText under Mono).
+        private ToolTip _headerTip;
+        private int _hoverHeader = -1;
 
         public iGrid()
         {
@@ -79,7 +82,7 @@ namespace TenTec.Windows.iGridLib
             RowTemplate.Height = 20;
             BackgroundColor = SystemColors.Window;
             base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            ShowCellToolTips = true;
+            ShowCellToolTips = false;
             DoubleBuffered = true;
         }
 
@@ -717,7 +720,36 @@ namespace TenTec.Windows.iGridLib
 
         #endregion
 
+        /// <summary>
+        /// Runs user input through the view, which raises SelectionChanged once per cell it
+        /// selects or clears; iGrid raises it once, after CurCellChanged, when the selection changed.
+        /// </summary>
+        private bool UserInput(Func<bool> input)
+        {
+            if (_quiet > 0) return input();
+            var before = GetSelectedCells().ToList();
+            bool result;
+            _quiet++;
+            try
+            {
+                result = input();
+            }
+            finally
+            {
+                _quiet--;
+            }
+            CheckCurrentChanged();
+            if (!before.SequenceEqual(GetSelectedCells())) base.OnSelectionChanged(EventArgs.Empty);
+            return result;
+        }
+
         #region DataGridView overrides
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _headerTip != null) _headerTip.Dispose();
+            base.Dispose(disposing);
+        }
 
         protected override void OnSelectionChanged(EventArgs e)
         {
@@ -834,7 +866,7 @@ namespace TenTec.Windows.iGridLib
                 var handler = CellMouseDown;
                 if (handler != null) handler(this, args);
                 if (!args.DoDefault) return;
-                base.OnMouseDown(e);
+                UserInput(() => { base.OnMouseDown(e); return true; });
                 // A check cell toggles when pressed while already selected (the first press selects it).
                 if (e.Button == MouseButtons.Left && ModifierKeys == Keys.None && wasSelected && InRange(row, col) && _cols[col].CellStyle.Type == iGCellType.Check)
                 {
@@ -847,7 +879,49 @@ namespace TenTec.Windows.iGridLib
                 var handler = ColHdrMouseDown;
                 if (handler != null) handler(this, new iGColHdrMouseDownEventArgs(col, e.Button));
             }
-            base.OnMouseDown(e);
+            UserInput(() => { base.OnMouseDown(e); return true; });
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.None)
+            {
+                UserInput(() => { base.OnMouseMove(e); return true; });
+                return;
+            }
+            base.OnMouseMove(e);
+            var hit = HitTest(e.X, e.Y);
+            HoverHeader(hit.Type == DataGridViewHitTestType.ColumnHeader ? hit.ColumnIndex : -1);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            HoverHeader(-1);
+        }
+
+        /// <summary>Asks RequestColHdrToolTipText for the header under the mouse (view column, or -1) and shows its tip.</summary>
+        private void HoverHeader(int viewCol)
+        {
+            if (viewCol == _hoverHeader) return;
+            _hoverHeader = viewCol;
+            if (_headerTip != null) _headerTip.Hide(this);
+            int col = Ig(viewCol);
+            var tip = RequestColHdrToolTipText;
+            if (col < 0 || tip == null) return;
+            var column = Columns[viewCol];
+            var args = new iGRequestColHdrToolTipTextEventArgs(col, column.ToolTipText);
+            tip(this, args);
+            column.ToolTipText = args.Text ?? "";
+            if (column.ToolTipText.Length == 0) return;
+            if (_headerTip == null) _headerTip = new ToolTip();
+            var rect = GetCellDisplayRectangle(viewCol, -1, false);
+            _headerTip.Show(column.ToolTipText, this, rect.Left, rect.Bottom + 2, 5000);
+        }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return UserInput(() => base.ProcessDialogKey(keyData));
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -860,7 +934,7 @@ namespace TenTec.Windows.iGridLib
                 e.Handled = true;
                 return;
             }
-            base.OnKeyDown(e);
+            UserInput(() => { base.OnKeyDown(e); return true; });
         }
 
         protected override void OnCellClick(DataGridViewCellEventArgs e)
@@ -906,16 +980,6 @@ namespace TenTec.Windows.iGridLib
         {
             base.OnCellMouseEnter(e);
             int col = Ig(e.ColumnIndex);
-            if (e.RowIndex == -1 && col >= 0)
-            {
-                var tip = RequestColHdrToolTipText;
-                if (tip == null) return;
-                var column = Columns[e.ColumnIndex];
-                var args = new iGRequestColHdrToolTipTextEventArgs(col, column.ToolTipText);
-                tip(this, args);
-                column.ToolTipText = args.Text ?? "";
-                return;
-            }
             if (!InRange(e.RowIndex, col)) return;
             var handler = CellMouseEnter;
             if (handler != null) handler(this, new iGCellMouseEnterLeaveEventArgs());
