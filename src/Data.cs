@@ -245,14 +245,11 @@ namespace EmissionCalculator {
             if (      !string.IsNullOrWhiteSpace(Comment)) config[key]["CompoundComment"].StringValue = Comment;
             if (!string.IsNullOrWhiteSpace(_groupName))    config[key]["GroupName"      ].StringValue = _groupName;
             // Only values that differ from the defaults are written: GTentative for the review
-            // status, and Report for children.
+            // status, and for ReportCalculation the value CorrelateCompounds gives (Exclude for a
+            // peak with children, Report for any other compound).
             if (ReviewStatus               != ReviewStatus.GTentative)
                                          config[key]["ReviewStatus"      ].StringValue = $"{ReviewStatus}";
-            // ReportCalculation is stored when it is Exclude, when a parent is not Exclude, or
-            // when a child is anything other than Report.
-            if (ReportCalculation          == ReportCalculation.Exclude ||
-                 HasChildren && ReportCalculation  > ReportCalculation.Exclude ||
-                IsChild && ReportCalculation != ReportCalculation.Report)
+            if (ReportCalculation          != (IsChild || !HasChildren ? ReportCalculation.Report : ReportCalculation.Exclude))
                                          config[key]["ReportCalculation" ].StringValue = $"{ReportCalculation}";
         }
         #endregion Save

@@ -63,6 +63,20 @@ namespace EmissionCalculator
         }
 
         /// <summary>
+        /// Hits are equal when they name the same identification, so a compound's hit (a copy) equals
+        /// the entry of its hit list that it was copied from.
+        /// </summary>
+        public override bool Equals(object obj) =>
+            obj is Hit other && ItemId == other.ItemId && Name == other.Name && Cas == other.Cas &&
+            Library == other.Library && ManualIdentification == other.ManualIdentification;
+
+        public override int GetHashCode() => ItemId ^ (Name?.GetHashCode() ?? 0);
+
+        public static bool operator ==(Hit a, Hit b) => a is null ? b is null : a.Equals(b);
+
+        public static bool operator !=(Hit a, Hit b) => !(a == b);
+
+        /// <summary>
         /// Numbers are boxed doubles (NaN when missing) and texts are strings; keys that are not
         /// the hit's give null.
         /// </summary>

@@ -572,8 +572,8 @@ namespace EmissionCalculator
                 Alignment = StringAlignment.Far
             };
             // Column widths 30, 80 and 30 have to line up with the columns that MyHitMenuItem
-            // draws.
-            var bounds = e.ClipRectangle;
+            // draws, from the item's own bounds (ClipRectangle is only the area to repaint).
+            var bounds = new Rectangle(Point.Empty, item.Size);
             e.Graphics.FillRectangle(SystemBrushes.Control, bounds);
             bounds.Width = 30; format.Alignment = StringAlignment.Far;
             e.Graphics.DrawString("ΔRI", item.Font, Brushes.Black, bounds, format);
@@ -581,7 +581,7 @@ namespace EmissionCalculator
             e.Graphics.DrawString("Library", item.Font, Brushes.Black, bounds, format);
             bounds.Offset(bounds.Width, 0); bounds.Width = 30; format.Alignment = StringAlignment.Far;
             e.Graphics.DrawString("Q", item.Font, Brushes.Black, bounds, format);
-            bounds.Offset(bounds.Width, 0); bounds.Width = e.ClipRectangle.Width - bounds.Left; format.Alignment = StringAlignment.Near;
+            bounds.Offset(bounds.Width, 0); bounds.Width = item.Width - bounds.Left; format.Alignment = StringAlignment.Near;
             e.Graphics.DrawString("Name", item.Font, Brushes.Black, bounds, format);
         }
 

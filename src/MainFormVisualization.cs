@@ -59,7 +59,8 @@ namespace EmissionCalculator
 						Alignment = StringAlignment.Far,
 					};
 
-				var r = e.ClipRectangle;
+				// The item's own bounds: ClipRectangle is only the area to repaint.
+				var r = new Rectangle(Point.Empty, Size);
 
 				if (Selected)
 					e.Graphics.FillRectangle(Brushes.SkyBlue, r);
@@ -121,13 +122,13 @@ namespace EmissionCalculator
 				}
 
 				r.Offset(r.Width, 0);
-				r.Width = e.ClipRectangle.Width - r.Left;
+				r.Width = Width - r.Left;
 
 				drawFormat.Alignment = StringAlignment.Near;
 
 				e.Graphics.DrawString(_hit.Name ?? "", Font, Brushes.Black, r, drawFormat);
 
-				r = e.ClipRectangle;
+				r = new Rectangle(Point.Empty, Size);
 
 				if (Selected)
 				{
@@ -252,9 +253,10 @@ namespace EmissionCalculator
 		{
 			get
 			{
-				// Rebuilt on every get, so changed settings take effect each time.
+				// Rebuilt on every get, so changed settings take effect each time. It works on copies
+				// of the points, so the spectrum itself keeps its scale.
 				_dominant = new NxySpectrum();
-				_dominant.AddRange(this);
+				_dominant.AddRange(this.Select(p => new NxyPoint(p.X, p.Y)));
 				// Normalising first makes the threshold below a percentage of the base peak.
 				_dominant.Normalize(100);
 				_dominant.ReducePoints(AppSettings.Default.DominantMassesMaxCount);

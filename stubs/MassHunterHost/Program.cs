@@ -6,6 +6,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Qualitative;
 using Microsoft.Win32;
@@ -38,8 +39,32 @@ namespace MassHunterHost
       var ids = appManager.OpenDataFolder(folder);
       Console.WriteLine($"Opened {ids.Count} data files from {Path.GetFullPath(folder)}");
       Application.EnableVisualStyles();
-      Application.Run(CreateHostWindow(appManager, folder));
+      // Like a Windows Forms host on .NET, an exception that an add-in's handler throws is shown in the error dialog and
+      // the program goes on: Mono hands a click's exception to ThreadException but lets a key's end Application.Run,
+      // which then runs on.
+      Application.ThreadException += (sender, e) => ShowError(e.Exception);
+      var window = CreateHostWindow(appManager, folder);
+      while (!window.IsDisposed)
+      {
+        try
+        {
+          Application.Run(window);
+        }
+        catch (Exception e)
+        {
+          ShowError(e);
+        }
+      }
       return 0;
+    }
+
+    /// <summary>The error dialog: Ignore goes on, Abort exits.</summary>
+    private static void ShowError(Exception e)
+    {
+      using (var dialog = new ThreadExceptionDialog(e))
+      {
+        if (dialog.ShowDialog() == DialogResult.Abort) Exit();
+      }
     }
 
     /// <summary>
@@ -55,6 +80,8 @@ namespace MassHunterHost
         Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical,
         Text = $"Data files ({Path.GetFullPath(folder)}):{Environment.NewLine}{files}"
       });
+      // Exiting, the host closes its open windows, the add-in's among them, so their own closing code runs.
+      form.FormClosed += (sender, e) => Exit();
       form.Shown += (sender, e) =>
       {
         var parameters = new QualScriptParameters();
@@ -62,6 +89,21 @@ namespace MassHunterHost
         script.ScriptMain();
       };
       return form;
+    }
+
+    /// <summary>
+    /// Application.Exit as .NET has it: every open window gets FormClosing and then, unless one cancels, FormClosed, and is
+    /// closed. Mono's own leaves FormClosed out, so its internal Fire... methods raise both here.
+    /// </summary>
+    private static void Exit()
+    {
+      var forms = Application.OpenForms.Cast<Form>().ToList();
+      var closing = typeof(Form).GetMethod("FireClosingEvents", BindingFlags.Instance | BindingFlags.NonPublic);
+      var closed = typeof(Form).GetMethod("FireClosedEvents", BindingFlags.Instance | BindingFlags.NonPublic);
+      if (forms.Any(f => (bool)closing.Invoke(f, new object[] { CloseReason.ApplicationExitCall, false }))) return;
+      forms.ForEach(f => closed.Invoke(f, new object[] { CloseReason.ApplicationExitCall }));
+      forms.ForEach(f => f.Dispose());
+      Application.ExitThread();
     }
 
     /// <summary>As the host's installer: HKLM\SOFTWARE\Agilent\MassHunter CustomerHome, written only if missing, and its folders.</summary>

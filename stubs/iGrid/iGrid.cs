@@ -148,7 +148,10 @@ namespace TenTec.Windows.iGridLib
             get { return _vScrollBar; }
         }
 
-        /// <summary>The current cell, or null. Setting it leaves the selection as it is and raises CurCellChanged (and CurRowChanged when the row changes) at once.</summary>
+        /// <summary>
+        /// The current cell, or null. Setting it selects that cell besides those already selected and raises CurCellChanged
+        /// (and CurRowChanged when the row changes), then SelectionChanged, so handlers read the selection afresh.
+        /// </summary>
         public iGCell CurCell
         {
             get
@@ -606,12 +609,14 @@ namespace TenTec.Windows.iGridLib
                 CurrentCell = row < 0 || col < 0 ? null : ViewCell(row, col);
                 ClearSelection();
                 foreach (var cell in selected) ViewCell(cell.RowIndex, cell.ColIndex).Selected = true;
+                if (CurrentCell != null) CurrentCell.Selected = true;
             }
             finally
             {
                 _quiet--;
             }
             CheckCurrentChanged();
+            if (CurrentCell != null) base.OnSelectionChanged(EventArgs.Empty);
         }
 
         private void CheckCurrentChanged()

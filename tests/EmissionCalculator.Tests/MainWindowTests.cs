@@ -99,7 +99,8 @@ namespace EmissionCalculator.Tests
         Assert.Equal(SampleType.Qc, Data.Samples.Single(s => s.DataFile.EndsWith("Kontrol_VOC.D")).SampleType);
         Assert.Equal(SampleType.Cal, Data.Samples.Single(s => s.DataFile.EndsWith("Std_VOC.D")).SampleType);
 
-        // Validity colours and header tooltips of the sample grid
+        // Validity colours and header tooltips of the sample grid (unselected: selected cells are tinted)
+        ClearSelection(Samples);
         var row = Samples.CurRow.Index;
         Assert.Equal(Tint(Color.Orange), Back(Samples, row, "CustomerName"));
         Assert.Equal(Tint(Color.Lime), Back(Samples, row, "Reject"));
@@ -152,6 +153,7 @@ namespace EmissionCalculator.Tests
         Samples.SetCurCell(row, Col(Samples, "Reject"));
         Call(Samples, typeof(iGrid), "OnKeyDown", new KeyEventArgs(Keys.Space));
         Assert.True(sample.Reject);
+        ClearSelection(Samples);
         Assert.Equal(Tint(Color.Red), Back(Samples, row, "Reject"));
         return sample.ConfigFile;
       });
@@ -275,6 +277,45 @@ namespace EmissionCalculator.Tests
         toluene = At(4.608);
         Assert.Equal(new object[] { ReportCalculation.Exclude, ReviewStatus.GUnknown, "check", "Siloxan", "Phthalate" },
           new object[] { toluene.ReportCalculation, toluene.ReviewStatus, toluene.Comment, At(5.216).GroupName, At(6.240).GroupName });
+      });
+    }
+
+    [Fact]
+    public void HighlightOfACompoundWithoutParentOrChildrenSurvivesGetData()
+    {
+      _program.Reload();
+      _program.Ui(() =>
+      {
+        Select("LPW1234_1_VOC.D");
+        var styrene = At(6.688);
+        Assert.False(styrene.IsChild || styrene.HasChildren);
+        SelectOnly(styrene);
+        Assert.True(Key(Keys.Control | Keys.H, Compounds));
+        Assert.True(Key(Keys.F5));
+        Assert.Equal(ReportCalculation.Highlight, At(6.688).ReportCalculation);
+      });
+    }
+
+    [Fact]
+    public void HitsMenuTicksTheCompoundsCurrentHit()
+    {
+      _program.Reload();
+      _program.Ui(() =>
+      {
+        Select("LPW1234_1_VOC.D");
+        SelectOnly(At(4.608), "HitName");
+        var menu = Field<ContextMenuStrip>("cmsHits");
+        bool[] Ticks()
+        {
+          Main.ActiveControl = Compounds;
+          menu.Show(Compounds, Point.Empty);
+          var ticks = menu.Items.OfType<ToolStripMenuItem>().Where(h => h.GetType().Name == "MyHitMenuItem").Select(h => h.Checked).ToArray();
+          menu.Close();
+          return ticks;
+        }
+        Assert.Equal(new[] { true, false }, Ticks());
+        ClickMenu("cmsHits", i => i == menu.Items.Cast<ToolStripItem>().Last());
+        Assert.Equal(new[] { false, true }, Ticks());
       });
     }
 

@@ -131,6 +131,30 @@ namespace EmissionCalculator.Tests
       });
     }
   
+    [Fact]
+    public void TheMatchIsTheSameWhetherOrNotTheGridReadTheDominantMasses()
+    {
+      _program.Reload();
+      _program.Ui(() =>
+      {
+        double Match(bool readDominant)
+        {
+          Select("LPW1234_1_VOC");
+          var sample = _program.Main.Sample;
+          var ethylbenzene = sample.VisibleCompounds.FindIndex(c => c.Hit?.Name == "Ethylbenzene");
+          if (readDominant) Text(Compounds, ethylbenzene, "Dominant");
+          var row = Pick(sample.VisibleCompounds.First(c => c.Hit?.Name == "p-Xylene"));
+          Call(Compounds, "OnCellDoubleClick", new DataGridViewCellEventArgs(ViewCol(Compounds, "SpectrumMatch"), row));
+          return sample.VisibleCompounds[ethylbenzene].SpectrumMatch;
+        }
+        // Get data fetches fresh spectra and clears the match cache before each.
+        Call(_program.Main, "tsmiGetData_Click", null, EventArgs.Empty);
+        var unread = Match(false);
+        Call(_program.Main, "tsmiGetData_Click", null, EventArgs.Empty);
+        Assert.Equal(unread, Match(true));
+      });
+    }
+
     private static readonly string Peak = Path.Combine(AppSettings.MethodPath, "Emission_VOC.m");
 
     /// <summary>Signal methods as the settings give them, and the Workflow window opened from the main menu.</summary>
@@ -285,6 +309,21 @@ namespace EmissionCalculator.Tests
         }
       });
       Assert.Contains("CmdFindCompounds(", log);
+    }
+
+    [Fact]
+    public void AfterGetDataAStepActsOnEverySelectedSample()
+    {
+      _program.Reload();
+      var log = HostLog(() =>
+      {
+        var wf = OpenWorkflow();
+        Click(wf, "btSelectAllRuns");
+        Click(wf, "btExtractMissingSignals");
+        Click(wf, "btSampleIntegrateAllPeaks");
+      });
+      // LPW1234 and LPW1235 are the selected runs of type Sample.
+      Assert.Equal(2, log.Split('\n').Count(l => l.StartsWith("CmdIntegrateSelectedChromatograms(")));
     }
 
     [Fact]
