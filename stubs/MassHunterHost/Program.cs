@@ -58,12 +58,12 @@ namespace MassHunterHost
       return 0;
     }
 
-    /// <summary>The error dialog: Ignore goes on, Abort exits.</summary>
+    /// <summary>The error dialog: Ignore goes on; Abort quits at once (the dialog itself calls Application.Exit).</summary>
     private static void ShowError(Exception e)
     {
       using (var dialog = new ThreadExceptionDialog(e))
       {
-        if (dialog.ShowDialog() == DialogResult.Abort) Exit();
+        dialog.ShowDialog();
       }
     }
 

@@ -167,7 +167,7 @@ namespace TenTec.Windows.iGridLib
             }
         }
 
-        /// <summary>The current cell's row, or null; setting a row keeps the current column.</summary>
+        /// <summary>The current cell's row, or null; setting a row keeps the current column and leaves the selection as it is.</summary>
         public iGRow CurRow
         {
             get
@@ -177,8 +177,8 @@ namespace TenTec.Windows.iGridLib
             }
             set
             {
-                if (value == null) SetCur(-1, -1);
-                else SetCur(value.Index, _curCol >= 0 && _curCol < _cols.Count ? _curCol : FirstVisibleColumn());
+                if (value == null) SetCur(-1, -1, false);
+                else SetCur(value.Index, _curCol >= 0 && _curCol < _cols.Count ? _curCol : FirstVisibleColumn(), false);
             }
         }
 
@@ -596,8 +596,8 @@ namespace TenTec.Windows.iGridLib
             return -1;
         }
 
-        /// <summary>Moves the current cell without changing the selection, then raises the change events.</summary>
-        private void SetCur(int row, int col)
+        /// <summary>Moves the current cell and raises the change events; with select, the cell is selected too (besides the selection) and SelectionChanged follows.</summary>
+        private void SetCur(int row, int col, bool select = true)
         {
             if (row >= 0 && col >= 0 && !InRange(row, col)) throw new ArgumentOutOfRangeException("row");
             if (row >= 0 && col >= 0 && !_cols[col].Visible) col = FirstVisibleColumn();
@@ -609,14 +609,14 @@ namespace TenTec.Windows.iGridLib
                 CurrentCell = row < 0 || col < 0 ? null : ViewCell(row, col);
                 ClearSelection();
                 foreach (var cell in selected) ViewCell(cell.RowIndex, cell.ColIndex).Selected = true;
-                if (CurrentCell != null) CurrentCell.Selected = true;
+                if (select && CurrentCell != null) CurrentCell.Selected = true;
             }
             finally
             {
                 _quiet--;
             }
             CheckCurrentChanged();
-            if (CurrentCell != null) base.OnSelectionChanged(EventArgs.Empty);
+            if (select && CurrentCell != null) base.OnSelectionChanged(EventArgs.Empty);
         }
 
         private void CheckCurrentChanged()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Qualitative;
@@ -93,10 +94,18 @@ namespace EmissionCalculator.Tests
 
     public MainForm Main => MainForm.Instance;
 
-    /// <summary>Closes the windows on their own thread at the end of the run, so none is left to the finalizers.</summary>
+    /// <summary>
+    /// Closes the windows on their own thread at the end of the run, so none is left to the finalizers. Their context menus
+    /// too: Mono's ContextMenuStrip(IContainer) leaves the form's container out, and a menu's text box left to the finalizer
+    /// throws at exit and fails the run.
+    /// </summary>
     public void Dispose()
     {
-      Ui(() => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Dispose()));
+      Ui(() => Application.OpenForms.Cast<Form>().ToList().ForEach(f =>
+      {
+        f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<ContextMenuStrip>().ToList().ForEach(m => m.Dispose());
+        f.Dispose();
+      }));
     }
 
     public T Ui<T>(Func<T> f) => (T)HostWindow.Invoke(f);
