@@ -33,6 +33,7 @@ namespace EmissionCalculator {
                 // Offset by one so the unlisted column keeps display order 0.
                 col.Order = 1 + i;
                 col.Visible = _data[i].visible;
+                if (col.Visible && col.Width < 5) col.AutoWidth();
             }
             Close();
         }
@@ -156,13 +157,13 @@ namespace EmissionCalculator {
         private void colgrid_CellMouseDown(object sender, iGCellMouseDownEventArgs e) {
             if (this.colgrid.Cols[e.ColIndex].Key == "Visible") {
                 // A click on an unselected check cell toggles only that row. A click on a selected
-                // one sets every selected row to the opposite of the first one's state, and the
-                // grid's own toggle is suppressed.
+                // one sets every selected row to the opposite of the first one's state. The grid's
+                // own toggle is suppressed either way.
+                e.DoDefault = false;
                 if (!this.colgrid.Rows[e.RowIndex].Cells[e.ColIndex].Selected)
                     _data[e.RowIndex].visible = !_data[e.RowIndex].visible;
                 else {
 
-                    e.DoDefault = false;
                     var toggle = !_selected[0].visible;
                     foreach (var col in _selected)
                         col.visible = toggle;

@@ -253,9 +253,8 @@ namespace EmissionCalculator
             _inSelectionChanged = true;
             try
             {
-                // The first displayed column selects everything. e.ColIndex is taken as a display
-                // order here, but as an index below.
-                if (grid.Cols.FromOrder(e.ColIndex).Index == 0)
+                // The first displayed column selects everything. e.ColIndex is a column index.
+                if (grid.Cols[e.ColIndex].Order == 0)
                     grid.SelectAllCells();
                 else
                 {
@@ -583,6 +582,7 @@ namespace EmissionCalculator
             e.Graphics.DrawString("Q", item.Font, Brushes.Black, bounds, format);
             bounds.Offset(bounds.Width, 0); bounds.Width = item.Width - bounds.Left; format.Alignment = StringAlignment.Near;
             e.Graphics.DrawString("Name", item.Font, Brushes.Black, bounds, format);
+            format.Dispose();
         }
 
         private void SetReportCalculation(ReportCalculation value)

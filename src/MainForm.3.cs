@@ -439,10 +439,9 @@ namespace EmissionCalculator
 
         private void cmsGroups_Opening(object sender, CancelEventArgs e)
         {
-            if (_compound == null) return;
-            // Opening is allowed only when a compound is focused. Otherwise the menu keeps its
-            // earlier item list.
-            e.Cancel = false;
+            // Opening is allowed only when a compound is focused.
+            e.Cancel = _compound == null;
+            if (e.Cancel) return;
             cmsGroups.Items.Clear();
             foreach (var pg in Data.PeakGroups)
             {

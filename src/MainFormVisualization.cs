@@ -82,8 +82,8 @@ namespace EmissionCalculator
 
 					backColor = ColorExtensions.Blend(backColor, Color.White, 0.3);
 
-					var brush = new SolidBrush(backColor);
-					e.Graphics.FillRectangle(brush, r);
+					using (var brush = new SolidBrush(backColor))
+						e.Graphics.FillRectangle(brush, r);
 
 					drawFormat.Alignment = StringAlignment.Far;
 
@@ -113,8 +113,8 @@ namespace EmissionCalculator
 						backColor = Color.Lime;
 
 					backColor = ColorExtensions.Blend(backColor, Color.White, 0.3);
-					var brush = new SolidBrush(backColor);
-					e.Graphics.FillRectangle(brush, r);
+					using (var brush = new SolidBrush(backColor))
+						e.Graphics.FillRectangle(brush, r);
 
 					drawFormat.Alignment = StringAlignment.Far;
 
@@ -127,6 +127,7 @@ namespace EmissionCalculator
 				drawFormat.Alignment = StringAlignment.Near;
 
 				e.Graphics.DrawString(_hit.Name ?? "", Font, Brushes.Black, r, drawFormat);
+				drawFormat.Dispose();
 
 				r = new Rectangle(Point.Empty, Size);
 
@@ -134,9 +135,11 @@ namespace EmissionCalculator
 				{
 					// Shrunk by one so the bottom edge of the border falls inside the item.
 					r.Height -= 1;
-					var p = new Pen(SystemColors.Highlight);
-					p.Width = 1.0f;
-					e.Graphics.DrawRectangle(p, r);
+					using (var p = new Pen(SystemColors.Highlight))
+					{
+						p.Width = 1.0f;
+						e.Graphics.DrawRectangle(p, r);
+					}
 				}
 			}
 		}

@@ -428,10 +428,10 @@ namespace EmissionCalculator
       _inSelectionChanged = true;
       try
       {
-        // Column header clicks select only that column's cells; the column with index 0 selects
+        // Column header clicks select only that column's cells; the first displayed column selects
         // the whole grid instead. The flag is held for the whole change so selection-changed
         // handling skips the per-cell updates and runs once afterwards.
-        if ( grid.Cols.FromOrder( e.ColIndex ).Index != 0 )
+        if ( grid.Cols[e.ColIndex].Order != 0 )
         {
           // The lists are materialised first so selection changes made by the lambdas do not alter
           // the collections being walked.
@@ -522,8 +522,8 @@ namespace EmissionCalculator
 
     private void tsmiAddRemoveColumns_Click( object sender, EventArgs e )
     {
-      var form = new ChooseColumnsForm(_lastMouseDownColHeaderGrid);
-      form.ShowDialog(this);
+      using ( var form = new ChooseColumnsForm(_lastMouseDownColHeaderGrid) )
+        form.ShowDialog(this);
     }
 
 

@@ -173,6 +173,8 @@ namespace EmissionCalculator
                 // Remove \n in \r\n 
                 text = text.Replace("\n", "");
             }
+            // The line break that ends a spreadsheet copy does not start another line.
+            if (text.EndsWith("\r")) text = text.Substring(0, text.Length - 1);
             string[] lines = text.Split('\r');
             int totalColumns = 0;
             List<List<string>> values = new List<List<string>>();
@@ -195,22 +197,24 @@ namespace EmissionCalculator
             var selectedCols = grid.SelectedCellsColumns();
             if (selectedCols.Count < 1) return;
             int n = 0;
-            // A single clipboard line is repeated over every selected row; several lines are
-            // pasted once each from the first selected row.
+            // A single clipboard line is repeated over every selected row, and a single value over
+            // every selected column too; several lines are pasted once each from the first
+            // selected row.
             int totalLines = lines.Length == 1 ? selectedRows.Last() - selectedRows.First() + 1 : lines.Length;
+            int pasteColumns = lines.Length == 1 && totalColumns == 1 ? selectedCols.Last() - selectedCols.First() + 1 : totalColumns;
             for (int r = selectedRows.First(); r < selectedRows.First() + totalLines; r++)
             {
                 int m = 0;
-                for (int c2 = selectedCols.First(); c2 < selectedCols.First() + totalColumns; c2++)
+                for (int c2 = selectedCols.First(); c2 < selectedCols.First() + pasteColumns; c2++)
                 {
                     
-                    // Cells beyond the grid's edge are skipped but m still advances, keeping the
-                    // column alignment.
+                    // Cells beyond the grid's edge and read-only cells are skipped but m still
+                    // advances, keeping the column alignment.
                     if (c2 < grid.Cols.Count && r < grid.Rows.Count)
                     {
                         int c = grid.Cols.FromOrder(c2).Index;
-                        if (grid.IsCellReadOnly(r, c)) continue;
-                        MainForm.Instance.SetCell(grid, r, c, values[n][m]);
+                        if (!grid.IsCellReadOnly(r, c))
+                            MainForm.Instance.SetCell(grid, r, c, values[n][m % totalColumns]);
                     }
                     m++;
                 }
@@ -280,10 +284,9 @@ namespace EmissionCalculator
                         text += grid.Cells[r, c].Text;
                         if (cut)
                         {
-                            // Read-only cells are copied but not cleared; continue also skips the
-                            // tab, shifting later fields left in that row.
-                            if (grid.IsCellReadOnly(r, c)) continue;
-                            MainForm.Instance.SetCell(grid, r, c, null);
+                            // Read-only cells are copied but not cleared.
+                            if (!grid.IsCellReadOnly(r, c))
+                                MainForm.Instance.SetCell(grid, r, c, null);
                         }
                     }
                     text += '\t';
@@ -318,11 +321,10 @@ namespace EmissionCalculator
             int row = (grid.VScrollBar.Value + localPoint.Y - (grid.Header.Visible ? grid.Header.Height : 0)) / grid.DefaultRow.Height;
             int col = -1;
             int x = grid.RowHeader.Visible ? grid.RowHeader.Width : 0;
-            // col counts every column, including hidden ones, so it is a column index, not a
-            // display position.
-            foreach (iGCol column in grid.Cols)
+            // Columns are walked in display order; col is the column index of the one reached.
+            foreach (iGCol column in grid.Cols.Cast<iGCol>().OrderBy(c => c.Order))
             {
-                col++;
+                col = column.Index;
                 if (!column.Visible) continue;
                 int dx = column.Width;
                 x += dx;

@@ -93,11 +93,10 @@ namespace EmissionCalculator {
     #endregion
 
     #region Set Checkboxes
-    // Clear all checkboxes.
+    // Clear all step checkboxes.
     private void ClearCheckboxes() {
-      // This also unticks cbPeakLimit, whose CheckedChanged handler then writes false to
-      // PeakLimitEnabled.
-      foreach (var checkBox in Controls.OfType<CheckBox>()) {
+      // cbPeakLimit is a setting, not a step, so it keeps its state.
+      foreach (var checkBox in Controls.OfType<CheckBox>().Where(c => c != cbPeakLimit)) {
         checkBox.Checked = false;
       }
     }

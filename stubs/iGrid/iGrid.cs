@@ -866,14 +866,13 @@ namespace TenTec.Windows.iGridLib
             if (hit.Type == DataGridViewHitTestType.Cell && InRange(hit.RowIndex, col))
             {
                 int row = hit.RowIndex;
-                bool wasSelected = GetSelected(row, col);
                 var args = new iGCellMouseDownEventArgs(row, col, e.Button, e.Location);
                 var handler = CellMouseDown;
                 if (handler != null) handler(this, args);
                 if (!args.DoDefault) return;
                 UserInput(() => { base.OnMouseDown(e); return true; });
-                // A check cell toggles when pressed while already selected (the first press selects it).
-                if (e.Button == MouseButtons.Left && ModifierKeys == Keys.None && wasSelected && InRange(row, col) && _cols[col].CellStyle.Type == iGCellType.Check)
+                // A check cell toggles when pressed, unless the handler turned the default off.
+                if (e.Button == MouseButtons.Left && ModifierKeys == Keys.None && InRange(row, col) && _cols[col].CellStyle.Type == iGCellType.Check)
                 {
                     ToggleCheck(row, col);
                 }

@@ -187,6 +187,13 @@ namespace EmissionCalculator.Tests
         Select(Samples, r2, "Dimensions");
         Assert.True(Key(Keys.Control | Keys.V, Samples));
         Assert.Equal("10x10", sample.Dimensions);
+        // A spreadsheet copy ends with a line break; its single value fills each selected cell and clears no row below.
+        Type(Samples, 1, "Dimensions", "keep");
+        Clipboard.SetText("P-9\r\n");
+        ClearSelection(Samples);
+        Select(Samples, 0, "Dimensions", "TubeNumber");
+        Assert.True(Key(Keys.Control | Keys.V, Samples));
+        Assert.Equal(new[] { "P-9", "P-9", "keep" }, new[] { Data.Samples[0].Dimensions, Data.Samples[0].TubeNumber, Data.Samples[1].Dimensions });
         ClearSelection(Samples);
         Select(Samples, r1, "TubeNumber");
         Select(Samples, r2, "TubeNumber");

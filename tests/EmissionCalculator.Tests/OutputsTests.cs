@@ -253,13 +253,13 @@ namespace EmissionCalculator.Tests
       }
     }
 
-    /// <summary>A right click on a column header, as the grid gets it.</summary>
-    private static void RightClickHeader(iGrid grid, string key)
+    /// <summary>A mouse press on a column header (or on the cell of a row), as the grid gets it.</summary>
+    private static void Press(iGrid grid, string key, int row = -1, MouseButtons button = MouseButtons.Right)
     {
       var col = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == grid.Cols[key]);
-      var r = grid.GetCellDisplayRectangle(col.Index, -1, false);
+      var r = grid.GetCellDisplayRectangle(col.Index, row, false);
       typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-        .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+        .Invoke(grid, new object[] { new MouseEventArgs(button, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
     }
 
     [Fact]
@@ -273,21 +273,22 @@ namespace EmissionCalculator.Tests
         var tabs = Field<TabControl>("tabs");
         tabs.SelectedTab = Field<TabPage>("tpData");
         var shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Displayed).Select(c => ((iGCol)c.Tag).Key).ToList();
-        RightClickHeader(grid, shown[2]);
+        Press(grid, shown[2]);
         Field<ToolStripMenuItem>("hideToolStripMenuItem").PerformClick();
         Assert.False(grid.Cols[shown[2]].Visible);
-        RightClickHeader(grid, shown[1]);
+        Press(grid, shown[1]);
         Assert.Contains(menu.Items.Cast<ToolStripItem>(), i => i.Text == shown[2]); // offered to show again
         menu.Close();
         Field<ToolStripMenuItem>("showAllToolStripMenuItem").PerformClick();
         Assert.True(grid.Cols[shown[2]].Visible);
       });
-      // Add/remove columns: the first listed column moved down and hidden, OK.
-      string first = null, second = null;
+      // Add/remove columns: the first listed column moved down and hidden, the third hidden by a click on its box, OK.
+      string first = null, second = null, third = null;
       _p.Ui(() =>
       {
         first = grid.Cols.FromOrder(1).Key;
         second = grid.Cols.FromOrder(2).Key;
+        third = grid.Cols.FromOrder(3).Key;
         void Choose()
         {
           var form = Application.OpenForms.OfType<ChooseColumnsForm>().FirstOrDefault();
@@ -297,6 +298,7 @@ namespace EmissionCalculator.Tests
           ((Button)form.Controls.Find("btDown", true).Single()).PerformClick();
           colgrid.SetCurCell(1, colgrid.Cols["Visible"].Index);
           typeof(iGrid).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(colgrid, new object[] { new KeyEventArgs(Keys.Space) });
+          Press(colgrid, "Visible", 2, MouseButtons.Left);
           ((Button)form.Controls.Find("btOK", true).Single()).PerformClick();
         }
         _p.Main.BeginInvoke((Action)Choose);
@@ -304,6 +306,7 @@ namespace EmissionCalculator.Tests
         Assert.Equal(2, grid.Cols[first].Order);
         Assert.Equal(1, grid.Cols[second].Order);
         Assert.False(grid.Cols[first].Visible);
+        Assert.False(grid.Cols[third].Visible);
       });
       // Closing saves the layout (the window only hides); a restart restores it.
       _p.Ui(() =>

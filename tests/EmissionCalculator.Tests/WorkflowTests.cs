@@ -299,6 +299,7 @@ namespace EmissionCalculator.Tests
         ((NumericUpDown)wf.Controls.Find("nupPeakLimit", true).Single()).Value = 3;
         try
         {
+          Click(wf, "btSelectAllRuns"); // a new pass leaves the peak limit on
           Click(wf, "btGetData2");
           Assert.Equal(3, Find("LPW1235_1_VOC").Signals[SignalType.Peak].Count);
           Assert.Equal(3, Find("LPW1235_1_VOC").Compounds.Count);
