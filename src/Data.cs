@@ -88,12 +88,13 @@ namespace EmissionCalculator {
         }
 
         /// <summary>
-        /// Every child is counted, since Exclude is the lowest ReportCalculation, so the percentages
-        /// are relative to all children.
+        /// A child's area as a percentage of the area of all its parent's children (a parent's
+        /// against its own children). Every child is counted, since Exclude is the lowest
+        /// ReportCalculation, so the percentages are relative to all children.
         /// </summary>
         public double ChildAreaPercent =>
-            (!ChildrenArea.IsZeroOrInfOrNaN())
-                ? Area / ChildrenArea * 100
+            (!(IsChild ? Parent : this).ChildrenArea.IsZeroOrInfOrNaN())
+                ? Area / (IsChild ? Parent : this).ChildrenArea * 100
                 : Double.NaN;
 
         public double ChildrenArea {
@@ -407,7 +408,7 @@ namespace EmissionCalculator {
         public String DominantWithDots => ", …, " + Dominant + ", …";
 
         public Compound DominantChild() {
-            return Children.OrderBy (c => c.Height).FirstOrDefault();
+            return Children.OrderByDescending (c => c.Height).FirstOrDefault();
         }
 
         /// <summary>

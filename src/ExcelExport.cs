@@ -391,7 +391,8 @@ namespace EmissionCalculator
               break;
 
             case SampleAttribute.RowNumber:
-              bool rv = (bool)sample.Value(name);
+              // The sample's row in the sample grid, counted from 1.
+              int rv = Data.Samples.IndexOf(sample) + 1;
               ws.Rows[r.FirstRow].Cells[r.FirstColumn].Value = rv;
               break;
 
@@ -431,16 +432,23 @@ namespace EmissionCalculator
     public static void RunExcelMacro(string fn, bool createpdf)
     {
       Microsoft.Office.Interop.Excel.Application oApp;
-      Microsoft.Office.Interop.Excel.Workbook oWkb;
+      Microsoft.Office.Interop.Excel.Workbook oWkb = null;
       oApp = new Microsoft.Office.Interop.Excel.Application(); //COM-Object for Excel
-      oWkb = oApp.Workbooks.Open(fn);
-      oApp.Run("Start", createpdf);
-      Thread.Sleep(1000);
-      oWkb.Close(false);
-      oApp.Quit();
-      // Both COM objects are released after Quit.
-      ReleaseObject(oApp);
-      ReleaseObject(oWkb);
+      try
+      {
+        oWkb = oApp.Workbooks.Open(fn);
+        oApp.Run("Start", createpdf);
+        Thread.Sleep(1000);
+      }
+      finally
+      {
+        // Excel is closed and both COM objects are released after Quit, also when opening or the
+        // macro fails.
+        oWkb?.Close(false);
+        oApp.Quit();
+        ReleaseObject(oApp);
+        ReleaseObject(oWkb);
+      }
     }
 
     /// <summary>Releases Excel COM-Objects.</summary>

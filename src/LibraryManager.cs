@@ -134,8 +134,8 @@ namespace EmissionCalculator
 
                     break;
                 case StoreRetentionIndex.Actual:
-                    // With no measured retention index, the hit's index is used, and it is also
-                    // written into the retention time column.
+                    // With no measured retention index, the hit's index is used, together with the
+                    // compound's own retention time.
                     if (double.IsNaN(compound.RetentionIndex))
                     {
                         if (compound.Hit == null || compound.Hit.RetentionIndex.IsZeroOrInfOrNaN())
@@ -146,7 +146,7 @@ namespace EmissionCalculator
                         else
                         {
                             nCompound.RetentionIndex = compound.Hit.RetentionIndex;
-                            nCompound[RetentionTimeColumnName] = compound.Hit.RetentionIndex;
+                            nCompound[RetentionTimeColumnName] = compound.RetentionTime;
                         }
                     }
                     else

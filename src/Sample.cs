@@ -142,9 +142,9 @@ namespace EmissionCalculator {
 
         public string ExtractByRegExp(string input, string regexp, int index) {
             var regex = new Regex(regexp, RegexOptions.IgnoreCase);
-            var match = regex.Match(input);
-            // Returns null when there is no match or the requested group does not exist. Callers
-            // test the result with IsNullOrWhiteSpace.
+            var match = regex.Match(input ?? string.Empty);
+            // A null input is read as empty. Returns null when there is no match or the requested
+            // group does not exist. Callers test the result with IsNullOrWhiteSpace.
             return match.Success && index < match.Groups.Count ? match.Groups[index].Value : null;
         }
 
@@ -160,12 +160,12 @@ namespace EmissionCalculator {
             value = ExtractByRegExp(Comment, AppSettings.Default.SampleAmountRegExp, 1);
             if(!string.IsNullOrWhiteSpace(value)) {
                 // Underscore, dash, comma and space are all read as a decimal separator, so "12_5"
-                // and "12,5" both become 12.5 before parsing with the current culture.
+                // and "12,5" both become 12.5 before parsing with the invariant culture.
                 value = value.Replace("_", ".");
                 value = value.Replace("-", ".");
                 value = value.Replace(",", ".");
                 value = value.Replace(" ", ".");
-                if (double.TryParse(value, out double doubleValue)) SampleAmount = doubleValue;
+                if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double doubleValue)) SampleAmount = doubleValue;
             }
 
             var dataFile = Path.GetFileNameWithoutExtension(DataFile);
@@ -720,7 +720,7 @@ namespace EmissionCalculator {
             return rf.IsZeroOrInfOrNaN() ? double.NaN : area / 1000.0 * rf / SampleAmount * Multiplier;
         }
 
-        public override bool Equals(object obj) => Equals((Sample)obj);
+        public override bool Equals(object obj) => obj is Sample other && Equals(other);
 
         /// <summary>
         /// Samples are equal when their DataSourceId matches, and the hash code uses the same

@@ -82,8 +82,8 @@ namespace EmissionCalculator
                 if (method.LoadFromString(line))
                 {
                     var foundMethod = FindMethod(method);
-                    // A valid line for a combination not built by the constructor makes FindMethod
-                    // return null here.
+                    // A valid line for a combination not built by the constructor is skipped.
+                    if (foundMethod == null) continue;
                     foundMethod.Method = method.Method;
                     foundMethod.Threshold = method.Threshold;
                 }

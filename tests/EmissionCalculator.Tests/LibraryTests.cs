@@ -54,5 +54,20 @@ namespace EmissionCalculator.Tests
       Assert.Equal(peaks[2].Hit.RetentionIndex, (double)only["RetentionIndex"], 6);
       Assert.Equal(peaks[2].RetentionTime, (double)only[LibraryManager.RetentionTimeColumnName], 6);
     }
+
+    [Fact]
+    public void AppendWithoutRetentionIndexCalibrationTakesTheHitsIndexAndOwnTime()
+    {
+      _program.Reload("LPW1234");
+      var peak = Data.Samples.Single().Signals[SignalType.Peak].First();
+      Assert.True(double.IsNaN(peak.RetentionIndex));
+      var file = Path.Combine(TestHost.Root, "no-ri.mslibrary.xml");
+
+      LibraryManager.Append(file, new[] { peak }.ToList());
+
+      var row = Read(file).Compound[0];
+      Assert.Equal(peak.Hit.RetentionIndex, (double)row["RetentionIndex"], 6);
+      Assert.Equal(peak.RetentionTime, (double)row[LibraryManager.RetentionTimeColumnName], 6);
+    }
   }
 }

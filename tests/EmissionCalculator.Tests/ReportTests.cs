@@ -24,13 +24,14 @@ namespace EmissionCalculator.Tests
       var reported = sample.Where(c => c.ReportCalculation >= ReportCalculation.Report).ToList();
       Assert.True(keep > 0 ? reported.Count == keep : reported.Count > 2);
 
-      // Row 3 is the table's template row, row 4 the blank row, row 5 the total; G4 is beside the table.
+      // Row 3 is the table's template row, row 4 the blank row, row 5 the total; G4 is beside the table; B1 the sample's row.
       var template = Path.Combine(TestHost.Root, "template.xlsx");
       var report = Path.Combine(TestHost.Root, "report.xlsx");
       using (var wb = new XLWorkbook())
       {
         var ws = wb.AddWorksheet("Report");
         wb.DefinedNames.Add("_DataFileName", ws.Range("A1"));
+        wb.DefinedNames.Add("_RowNumber", ws.Range("B1"));
         wb.DefinedNames.Add("_RetentionTime", ws.Range("B3"));
         wb.DefinedNames.Add("_Area", ws.Range("C3"));
         wb.DefinedNames.Add("_HitName", ws.Range("E3"));
@@ -47,6 +48,7 @@ namespace EmissionCalculator.Tests
         var ws = wb.Worksheet("Report");
         int n = reported.Count, last = 3 + n - 1;
         Assert.Equal("LPW1234_1_VOC", ws.Cell("A1").GetString());
+        Assert.Equal(Data.Samples.IndexOf(sample) + 1, ws.Cell("B1").GetDouble());
         for (var row = 3; row <= last; row++)
         {
           Assert.Equal(reported[row - 3].RetentionTime, ws.Cell(row, 2).GetDouble(), 6);

@@ -1,5 +1,8 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 using __ScriptNamespace;
 
@@ -60,6 +63,10 @@ namespace EmissionCalculator.Tests
         // Single deconvoluted compounds under a peak of the same name are dropped.
         Assert.Equal(2, sample.Count(c => c.PeakType == PeakType.Deconvolute));
         Assert.Equal(parent.Area, a.NormArea + b.NormArea, 6);
+        Assert.Equal(a.Area / (a.Area + b.Area) * 100, a.ChildAreaPercent, 6);
+        Assert.Equal(100, a.ChildAreaPercent + b.ChildAreaPercent, 6);
+        Assert.NotEqual(a.Height, b.Height);
+        Assert.Same(a.Height > b.Height ? a : b, parent.DominantChild());
         Assert.Equal(ReportCalculation.Exclude, parent.ReportCalculation);
         Assert.All(sample.Where(c => c != parent), c => Assert.Equal(ReportCalculation.Report, c.ReportCalculation));
 
@@ -71,6 +78,42 @@ namespace EmissionCalculator.Tests
         a.ReportCalculation = ReportCalculation.Exclude;
         Assert.Equal(ReportCalculation.Exclude, parent.ReportCalculation);
         Assert.Equal(ReportCalculation.Highlight, b.ReportCalculation);
+
+        // Several deconvoluted compounds all named as their peak are dropped too.
+        children.ForEach(c => c.Hit.Name = parent.Hit.Name);
+        parent.ResetRelations();
+        sample.CorrelateCompounds();
+        Assert.False(parent.HasChildren);
+        Assert.DoesNotContain(a, sample);
+        Assert.DoesNotContain(b, sample);
+      });
+    }
+
+    [Fact]
+    public void SampleDefaultsComeFromCommentAndNames()
+    {
+      _program.Reload("LPW1234");
+      _program.Ui(() =>
+      {
+        // The amount in the comment ("Door seal 12.5mg") under a culture with a decimal comma.
+        var sample = Data.Samples.Single();
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+          sample.DefaultSampleData();
+        }
+        finally
+        {
+          Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Equal(12.5, sample.SampleAmount);
+
+        // A data file without sample information.
+        var bare = new Sample(Path.Combine(TestHost.Root, "LPW9999_1_VOC.D"), 99);
+        bare.ReadSampleInformation();
+        bare.DefaultSampleData();
+        Assert.Equal(SampleType.Sample, bare.SampleType);
       });
     }
 

@@ -26,7 +26,8 @@ namespace EmissionCalculator.Tests
         "fog|cal|peak|Emission_FOG.m|2.5",
         "Voc|Sample|Peak|Ignored.m",
         "Voc|Nonsense|Peak|Ignored.m|1",
-        "Voc|Sample|Peak|Ignored.m|x"
+        "Voc|Sample|Peak|Ignored.m|x",
+        "Voc|Blank|Hump|Ignored.m|1"
       });
       Assert.Equal("Voc|Sample|Hump|Emission_VOC_Hump.m|5000", methods.FindMethod("Voc", "Sample", "Hump").ToString());
       Assert.Equal("Fog|Cal|Peak|Emission_FOG.m|2.5", methods.FindMethod("Fog", "Cal", "Peak").ToString());
