@@ -750,7 +750,7 @@ namespace EmissionCalculator
             var samples = _selectedSamples.Where(s => s.SampleType == SampleType.Sample).ToList();
             WarningNoSelection(samples);
             Addin.ShowSignals(samples, SignalType.Hump);
-            Addin.QualForm.BringToFront();
+            Addin.QualForm?.BringToFront();
         }
 
         private void tsmiIntegrateReportedPeaksCal_Click(object sender, EventArgs e)

@@ -9,16 +9,21 @@ namespace EmissionCalculator
         static string CleanifyBrowserPath(string p)
         {
             // Takes the text between the first pair of quotes, the executable path in a command
-            // such as "path" "%1"; an unquoted value throws here.
+            // such as "path" "%1"; an unquoted command gives its text up to the first blank, and
+            // no command gives null.
+            if (string.IsNullOrWhiteSpace(p)) return null;
             var substrings = p.Split('"');
-            return substrings[1];
+            return p.TrimStart().StartsWith("\"") ? substrings[1] : p.Trim().Split(' ')[0];
         }
 
         public static void OpenUrl(string url)
         {
             if (string.IsNullOrWhiteSpace(url)) return;
+            var browser = GetDefaultBrowserPath();
+            // Without a registered browser command the shell opens the URL with its default.
+            if (browser == null) { Process.Start(url); return; }
             // Quotes inside the URL are encoded as %22 so the URL stays one quoted argument.
-            Process.Start(GetDefaultBrowserPath(), "\"" + url.Replace("\"", "%22") + "\"");
+            Process.Start(browser, "\"" + url.Replace("\"", "%22") + "\"");
         }
 
         public static string GetDefaultBrowserPath()
@@ -55,8 +60,8 @@ namespace EmissionCalculator
             }
             catch (Exception ex)
             {
-                // Any registry or parsing failure is logged and gives null, which OpenUrl then
-                // passes on to Process.Start.
+                // Any registry failure is logged and gives null, for which OpenUrl lets the shell
+                // open the URL.
                 Logging.Error(ex.Message, "GetDefaultBrowserPath");
                 return null;
             }

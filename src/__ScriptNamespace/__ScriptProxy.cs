@@ -27,6 +27,12 @@ namespace __ScriptNamespace
 
     public virtual void ScriptMain()
     {
+      if (Instance != null)
+      {
+        // The proxy of an earlier start stops handling the host's events, so each is handled once.
+        Instance.m_appManager.UpdatedDataItems -= Instance.MAppManagerOnUpdatedDataItems;
+        Instance.m_appManager.AppProgressEvent -= Instance.MAppManagerOnAppProgressEvent;
+      }
       Instance = this;
       // Writes the name of every method on the current call stack to the log.
       new System.Diagnostics.StackTrace(true).GetFrames().Select(f => f.GetMethod().Name).ToList().ForEach(m => Logging.Info(m));
@@ -56,9 +62,8 @@ namespace __ScriptNamespace
         Logging.Info("ActiveForm " + form.Text);
         QualForm = form;
       }
-      // Starts the timer on the host window's thread through Invoke. QualForm must be non-null
-      // here.
-      QualForm.Invoke(new Action(() => { _timer.Start(); } ));
+      // Starts the timer on the host window's thread through Invoke, when that window was found.
+      QualForm?.Invoke(new Action(() => { _timer.Start(); } ));
       _timer.Start();
     }
 
@@ -528,8 +533,7 @@ namespace __ScriptNamespace
       Query.AddCondition( DataItemXMLAttrs.ParentChromID, CompareOptions.Equal, compound.ChromId);
       var items = ExecuteQuery();
       // Prefers the first spectrum carrying an identification result and otherwise falls back to
-      // the first one. SpecId ends up as the last spectrum visited, which in the fallback case can
-      // differ from the returned item.
+      // the first one. SpecId is set to the returned item.
       foreach (var item in items)
       {
         compound.SpecId = item.ItemID;
@@ -541,6 +545,10 @@ namespace __ScriptNamespace
             return item;
           }
         }
+      }
+      if (items.Length != 0)
+      {
+        compound.SpecId = items[0].ItemID;
       }
       return items.FirstOrDefault();
     }
@@ -945,6 +953,13 @@ namespace __ScriptNamespace
         var settingsEditorItem =
           ExecuteQuery().Select(i => i.DataObj as SettingsEditorItem).FirstOrDefault(i => i.SettingsEditorKey == "IntegrationMS");
         Logging.Info($"{settingsEditorItem}");
+        // Without the IntegrationMS settings editor the message is shown and the integration runs
+        // with the host's current threshold.
+        if (settingsEditorItem == null)
+        {
+          MessageBox.Show(MainForm.Instance, "Please correct MassHunter 'User Interface Configuration' to enable 'IntegrationMS'", MainForm.Instance.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          return;
+        }
         var chromPeakFilter = settingsEditorItem["ChromPeakFilters"].CurrentPSet as PSetChromPeakFilter;
         chromPeakFilter.PeakAreaAbsThreshold = threshold;
       }
@@ -996,6 +1011,13 @@ namespace __ScriptNamespace
       var settingsEditorItem =
         ExecuteQuery().Select(i => i.DataObj as SettingsEditorItem).FirstOrDefault(i => i.SettingsEditorKey == "LibrarySearch");
       Logging.Info($"{settingsEditorItem}");
+      // Without the LibrarySearch settings editor the search is abandoned after the message; the
+      // deconvolution has already run.
+      if (settingsEditorItem == null)
+      {
+        MessageBox.Show(MainForm.Instance, "Please correct MassHunter 'User Interface Configuration' to enable 'GCMS Library Searching'", MainForm.Instance.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      }
       var psetLibrarySearch = settingsEditorItem["LibrarySearch"].CurrentPSet as PSetLibrarySearch;
       psetLibrarySearch.RTCalibrationFile = AppSettings.Default.RiCalFile;
       psetLibrarySearch.UseRTMatch = Data.RiCal != null && Data.RiCal.Valid && sample.SampleType != SampleType.Qc && sample.SampleType != SampleType.RiCal;
@@ -1064,8 +1086,8 @@ namespace __ScriptNamespace
         arrItemStateChange.arrItemStateChange[i] = new ItemStateChange {itemId = id, newState = true};
       }
       CmdFind(q, FindActions.CheckAndHighlightFoundItem);
-      // The multiple-item highlight runs only when highlightFirstOnly is true.
-      if (highlightFirstOnly)
+      // The multiple-item highlight runs only when highlightFirstOnly is false.
+      if (!highlightFirstOnly)
       {
         CmdChangeHighlightMultipleItems(arrItemStateChange, true);
       }

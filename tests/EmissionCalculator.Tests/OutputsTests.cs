@@ -351,8 +351,10 @@ namespace EmissionCalculator.Tests
       Assert.Equal(System.Drawing.Color.Red, error.ForeColor);
     }
 
-    [Fact]
-    public void CasClickOpensTheLookupAddressInTheRegisteredBrowser()
+    [Theory]
+    [InlineData("\"{0}\" \"%1\"")]
+    [InlineData("{0} %1")]
+    public void CasClickOpensTheLookupAddressInTheRegisteredBrowser(string registered)
     {
       _p.Reload("LPW1234");
       MassHunterHost.Program.RegisterDefaultBrowser();
@@ -360,10 +362,11 @@ namespace EmissionCalculator.Tests
       // A browser that writes down what it was asked to open, registered under the host's ProgId.
       var browser = Path.Combine(TestHost.Root, "browser.sh");
       var seen = Path.Combine(TestHost.Root, "browser.txt");
+      File.Delete(seen);
       File.WriteAllText(browser, $"#!/bin/sh\necho \"$1\" > '{seen}'\n");
       System.Diagnostics.Process.Start("/bin/chmod", $"+x '{browser}'").WaitForExit();
       const string command = @"XdgOpenURL\shell\open\command";
-      using (var key = Registry.ClassesRoot.CreateSubKey(command)) key.SetValue(null, $"\"{browser}\" \"%1\"");
+      using (var key = Registry.ClassesRoot.CreateSubKey(command)) key.SetValue(null, string.Format(registered, browser));
       try
       {
         var grid = _p.Grid("gridCompound");

@@ -90,6 +90,17 @@ namespace EmissionCalculator.Tests
     }
 
     [Fact]
+    public void DeconvolutionWithoutTheLibrarySearchEditorShowsTheConfigurationMessage()
+    {
+      _program.Reload("LPW1234");
+      var items = _program.Host.DataHeirarchy.Items;
+      _program.Host.DataHeirarchy.Remove(items.Where(i => (i.DataObj as SettingsEditorItem)?.SettingsEditorKey == "LibrarySearch").ToList());
+      var sample = Lpw();
+      var texts = _program.UiClosingDialogs(() => _program.Main.Addin.DeconvoluteCompounds(sample, Data.SignalMethods.FindMethod(sample, SignalType.Peak)));
+      Assert.Equal(new[] { _program.Ui(() => _program.Main.Text) + ": OK" }, texts);
+    }
+
+    [Fact]
     public void ManualIdentificationIsReadBackAsTheHit()
     {
       _program.Reload("LPW1234");
