@@ -662,7 +662,7 @@ namespace EmissionCalculator
             this.Invalidate(true);
         }
 
-        private void tsmiResetManualIdentitfication_Click(object sender, EventArgs e)
+        private void tsmiResetManualIdentification_Click(object sender, EventArgs e)
         {
             ResetManualIdentification();
         }

@@ -195,7 +195,7 @@ namespace EmissionCalculator
             this.tcHazards = new System.Windows.Forms.TabControl();
             this.tpHazardClp = new System.Windows.Forms.TabPage();
             this.controlHazardsClp = new EmissionCalculator.controlHazardsClp();
-            this.tpHazardGlaps = new System.Windows.Forms.TabPage();
+            this.tpHazardGadsl = new System.Windows.Forms.TabPage();
             this.controlHazardsGadsl = new EmissionCalculator.controlHazardsGadsl();
             this.tpHazardReach = new System.Windows.Forms.TabPage();
             this.controlHazardsReach = new EmissionCalculator.controlHazardsReach();
@@ -267,13 +267,13 @@ namespace EmissionCalculator
             this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiForSelectedSample = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiIntegrateAllpeaks = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiIntegrateAllPeaks = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiShowHumpSignals = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiGetData2 = new System.Windows.Forms.ToolStripMenuItem();
             this.checkThresholdToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiIntegratePeaksDeconvoluteSearch = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiIntegrateReportedPeaksSample = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiDeconvolutewLibrarySearch = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiDeconvoluteWithLibrarySearch = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiExcludeBelowAreaThreshold = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSamples = new System.Windows.Forms.ToolStripMenuItem();
             this.cmsGridColumns = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -305,7 +305,7 @@ namespace EmissionCalculator
             this.tsmiCompoundsGroupApproved = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiCompoundsGroup = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiResetManualIdentitfication = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiResetManualIdentification = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiCompoundsReplaceLibrary = new System.Windows.Forms.ToolStripMenuItem();
             this.cmsReplaceLibrary = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -375,7 +375,7 @@ namespace EmissionCalculator
             this.tpHazards.SuspendLayout();
             this.tcHazards.SuspendLayout();
             this.tpHazardClp.SuspendLayout();
-            this.tpHazardGlaps.SuspendLayout();
+            this.tpHazardGadsl.SuspendLayout();
             this.tpHazardReach.SuspendLayout();
             this.tpHumpDescriptions.SuspendLayout();
             this.tpSampleName.SuspendLayout();
@@ -1425,10 +1425,10 @@ namespace EmissionCalculator
             this.gridQuantitation.SelectionMode = TenTec.Windows.iGridLib.iGSelectionMode.MultiRectangle;
             this.gridQuantitation.Size = new System.Drawing.Size(236, 244);
             this.gridQuantitation.TabIndex = 0;
-            this.gridQuantitation.RequestEdit += new TenTec.Windows.iGridLib.iGRequestEditEventHandler(this.gridCalibRt_RequestEdit);
-            this.gridQuantitation.BeforeCommitEdit += new TenTec.Windows.iGridLib.iGBeforeCommitEditEventHandler(this.gridCalibRt_BeforeCommitEdit);
-            this.gridQuantitation.AfterCommitEdit += new TenTec.Windows.iGridLib.iGAfterCommitEditEventHandler(this.gridCalibRt_AfterCommitEdit);
-            this.gridQuantitation.CellDynamicContents += new TenTec.Windows.iGridLib.iGCellDynamicContentsEventHandler(this.gridCalibRt_CellDynamicContents);
+            this.gridQuantitation.RequestEdit += new TenTec.Windows.iGridLib.iGRequestEditEventHandler(this.gridQuantitation_RequestEdit);
+            this.gridQuantitation.BeforeCommitEdit += new TenTec.Windows.iGridLib.iGBeforeCommitEditEventHandler(this.gridQuantitation_BeforeCommitEdit);
+            this.gridQuantitation.AfterCommitEdit += new TenTec.Windows.iGridLib.iGAfterCommitEditEventHandler(this.gridQuantitation_AfterCommitEdit);
+            this.gridQuantitation.CellDynamicContents += new TenTec.Windows.iGridLib.iGCellDynamicContentsEventHandler(this.gridQuantitation_CellDynamicContents);
             // 
             // tpRetentionIndex
             // 
@@ -1681,7 +1681,7 @@ namespace EmissionCalculator
             // tcHazards
             // 
             this.tcHazards.Controls.Add(this.tpHazardClp);
-            this.tcHazards.Controls.Add(this.tpHazardGlaps);
+            this.tcHazards.Controls.Add(this.tpHazardGadsl);
             this.tcHazards.Controls.Add(this.tpHazardReach);
             this.tcHazards.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tcHazards.Location = new System.Drawing.Point(3, 3);
@@ -1710,16 +1710,16 @@ namespace EmissionCalculator
             this.controlHazardsClp.Size = new System.Drawing.Size(969, 434);
             this.controlHazardsClp.TabIndex = 0;
             // 
-            // tpHazardGlaps
+            // tpHazardGadsl
             // 
-            this.tpHazardGlaps.Controls.Add(this.controlHazardsGadsl);
-            this.tpHazardGlaps.Location = new System.Drawing.Point(4, 22);
-            this.tpHazardGlaps.Name = "tpHazardGlaps";
-            this.tpHazardGlaps.Padding = new System.Windows.Forms.Padding(3);
-            this.tpHazardGlaps.Size = new System.Drawing.Size(975, 440);
-            this.tpHazardGlaps.TabIndex = 1;
-            this.tpHazardGlaps.Text = "GADSL";
-            this.tpHazardGlaps.UseVisualStyleBackColor = true;
+            this.tpHazardGadsl.Controls.Add(this.controlHazardsGadsl);
+            this.tpHazardGadsl.Location = new System.Drawing.Point(4, 22);
+            this.tpHazardGadsl.Name = "tpHazardGadsl";
+            this.tpHazardGadsl.Padding = new System.Windows.Forms.Padding(3);
+            this.tpHazardGadsl.Size = new System.Drawing.Size(975, 440);
+            this.tpHazardGadsl.TabIndex = 1;
+            this.tpHazardGadsl.Text = "GADSL";
+            this.tpHazardGadsl.UseVisualStyleBackColor = true;
             // 
             // controlHazardsGadsl
             // 
@@ -2210,13 +2210,13 @@ namespace EmissionCalculator
             this.toolStripMenuItem13,
             this.toolStripMenuItem2,
             this.tsmiForSelectedSample,
-            this.tsmiIntegrateAllpeaks,
+            this.tsmiIntegrateAllPeaks,
             this.tsmiShowHumpSignals,
             this.tsmiGetData2,
             this.checkThresholdToolStripMenuItem,
             this.tsmiIntegratePeaksDeconvoluteSearch,
             this.tsmiIntegrateReportedPeaksSample,
-            this.tsmiDeconvolutewLibrarySearch,
+            this.tsmiDeconvoluteWithLibrarySearch,
             this.tsmiExcludeBelowAreaThreshold});
             this.cmsSample.Name = "cmsSample";
             this.cmsSample.OwnerItem = this.tsmiSamples;
@@ -2422,12 +2422,12 @@ namespace EmissionCalculator
             this.tsmiForSelectedSample.Size = new System.Drawing.Size(350, 22);
             this.tsmiForSelectedSample.Text = "For selected Sample runs";
             // 
-            // tsmiIntegrateAllpeaks
+            // tsmiIntegrateAllPeaks
             // 
-            this.tsmiIntegrateAllpeaks.Name = "tsmiIntegrateAllpeaks";
-            this.tsmiIntegrateAllpeaks.Size = new System.Drawing.Size(350, 22);
-            this.tsmiIntegrateAllpeaks.Text = "1. Integrate all peaks signal (w/o spectra)";
-            this.tsmiIntegrateAllpeaks.Click += new System.EventHandler(this.tsmiIntegrateAllpeaks_Click);
+            this.tsmiIntegrateAllPeaks.Name = "tsmiIntegrateAllPeaks";
+            this.tsmiIntegrateAllPeaks.Size = new System.Drawing.Size(350, 22);
+            this.tsmiIntegrateAllPeaks.Text = "1. Integrate all peaks signal (w/o spectra)";
+            this.tsmiIntegrateAllPeaks.Click += new System.EventHandler(this.tsmiIntegrateAllPeaks_Click);
             // 
             // tsmiShowHumpSignals
             // 
@@ -2465,12 +2465,12 @@ namespace EmissionCalculator
             this.tsmiIntegrateReportedPeaksSample.Text = "Integrate peaks signal (w/ spectra and library search)";
             this.tsmiIntegrateReportedPeaksSample.Click += new System.EventHandler(this.tsmiIntegrateReportedPeaksSample_Click);
             // 
-            // tsmiDeconvolutewLibrarySearch
+            // tsmiDeconvoluteWithLibrarySearch
             // 
-            this.tsmiDeconvolutewLibrarySearch.Name = "tsmiDeconvolutewLibrarySearch";
-            this.tsmiDeconvolutewLibrarySearch.Size = new System.Drawing.Size(350, 22);
-            this.tsmiDeconvolutewLibrarySearch.Text = "Deconvolute (w/ library search)";
-            this.tsmiDeconvolutewLibrarySearch.Click += new System.EventHandler(this.tsmiDeconvolutewLibrarySearch_Click);
+            this.tsmiDeconvoluteWithLibrarySearch.Name = "tsmiDeconvoluteWithLibrarySearch";
+            this.tsmiDeconvoluteWithLibrarySearch.Size = new System.Drawing.Size(350, 22);
+            this.tsmiDeconvoluteWithLibrarySearch.Text = "Deconvolute (w/ library search)";
+            this.tsmiDeconvoluteWithLibrarySearch.Click += new System.EventHandler(this.tsmiDeconvoluteWithLibrarySearch_Click);
             // 
             // tsmiExcludeBelowAreaThreshold
             // 
@@ -2548,7 +2548,7 @@ namespace EmissionCalculator
             this.tsmiCompoundsGroupApproved,
             this.tsmiCompoundsGroup,
             this.toolStripMenuItem23,
-            this.tsmiResetManualIdentitfication,
+            this.tsmiResetManualIdentification,
             this.toolStripMenuItem7,
             this.tsmiCompoundsAppendLibrary,
             this.tsmiCompoundsReplaceLibrary,
@@ -2729,13 +2729,13 @@ namespace EmissionCalculator
             this.toolStripMenuItem23.Name = "toolStripMenuItem23";
             this.toolStripMenuItem23.Size = new System.Drawing.Size(256, 6);
             // 
-            // tsmiResetManualIdentitfication
+            // tsmiResetManualIdentification
             // 
-            this.tsmiResetManualIdentitfication.Name = "tsmiResetManualIdentitfication";
-            this.tsmiResetManualIdentitfication.ShortcutKeyDisplayString = "Ctrl+I";
-            this.tsmiResetManualIdentitfication.Size = new System.Drawing.Size(259, 22);
-            this.tsmiResetManualIdentitfication.Text = "Reset Manual Identitfication";
-            this.tsmiResetManualIdentitfication.Click += new System.EventHandler(this.tsmiResetManualIdentitfication_Click);
+            this.tsmiResetManualIdentification.Name = "tsmiResetManualIdentification";
+            this.tsmiResetManualIdentification.ShortcutKeyDisplayString = "Ctrl+I";
+            this.tsmiResetManualIdentification.Size = new System.Drawing.Size(259, 22);
+            this.tsmiResetManualIdentification.Text = "Reset Manual Identitfication";
+            this.tsmiResetManualIdentification.Click += new System.EventHandler(this.tsmiResetManualIdentification_Click);
             // 
             // toolStripMenuItem7
             // 
@@ -3130,7 +3130,7 @@ namespace EmissionCalculator
             this.tpHazards.ResumeLayout(false);
             this.tcHazards.ResumeLayout(false);
             this.tpHazardClp.ResumeLayout(false);
-            this.tpHazardGlaps.ResumeLayout(false);
+            this.tpHazardGadsl.ResumeLayout(false);
             this.tpHazardReach.ResumeLayout(false);
             this.tpHumpDescriptions.ResumeLayout(false);
             this.tpHumpDescriptions.PerformLayout();

@@ -247,7 +247,7 @@ namespace EmissionCalculator
             AppendToLibrary(tsmi.Text);
         }
 
-        private void gridCalibRt_AfterCommitEdit(object sender, iGAfterCommitEditEventArgs e)
+        private void gridQuantitation_AfterCommitEdit(object sender, iGAfterCommitEditEventArgs e)
         {
             // Replaces the stored quantitation list completely after every edit, writing one
             // "Type|value" entry for each analysis type except Unknown. For example, an RT of 5.2
@@ -261,7 +261,7 @@ namespace EmissionCalculator
             }
         }
 
-        private void gridCalibRt_BeforeCommitEdit(object sender, iGBeforeCommitEditEventArgs e)
+        private void gridQuantitation_BeforeCommitEdit(object sender, iGBeforeCommitEditEventArgs e)
         {
             var colKey = gridQuantitation.Cols[e.ColIndex].Key;
             // The row index is used as an index into the enumeration order of Data.Quantitation,
@@ -277,7 +277,7 @@ namespace EmissionCalculator
             }
         }
 
-        private void gridCalibRt_CellDynamicContents(object sender, iGCellDynamicContentsEventArgs e)
+        private void gridQuantitation_CellDynamicContents(object sender, iGCellDynamicContentsEventArgs e)
         {
             var key = gridQuantitation.Cols[e.ColIndex].Key;
             var analysisType = Data.Quantitation.ToList()[e.RowIndex].Key;
@@ -355,7 +355,7 @@ namespace EmissionCalculator
             Invalidate(true);
         }
 
-        private void gridCalibRt_RequestEdit(object sender, iGRequestEditEventArgs e)
+        private void gridQuantitation_RequestEdit(object sender, iGRequestEditEventArgs e)
         {
             var colKey = gridQuantitation.Cols[e.ColIndex].Key;
             switch (colKey)
@@ -699,12 +699,12 @@ namespace EmissionCalculator
             TimerBringToFront.Start();
         }
 
-        private void tsmiIntegrateAllpeaks_Click(object sender, EventArgs e)
+        private void tsmiIntegrateAllPeaks_Click(object sender, EventArgs e)
         {
-            IntegrateAllpeaks();
+            IntegrateAllPeaks();
         }
 
-        public void IntegrateAllpeaks()
+        public void IntegrateAllPeaks()
         {
             // Only real samples are processed here. Calibration, QC and blank entries in the
             // selection are ignored, and the warning counts only the samples that remain after
@@ -722,12 +722,12 @@ namespace EmissionCalculator
             TimerBringToFront.Start();
         }
 
-        private void tsmiDeconvolutewLibrarySearch_Click(object sender, EventArgs e)
+        private void tsmiDeconvoluteWithLibrarySearch_Click(object sender, EventArgs e)
         {
-            DeconvolutewLibrarySearch();
+            DeconvoluteWithLibrarySearch();
         }
 
-        public void DeconvolutewLibrarySearch()
+        public void DeconvoluteWithLibrarySearch()
         {
             var samples = _selectedSamples.Where(s => s.SampleType == SampleType.Sample).ToList();
             WarningNoSelection(samples);

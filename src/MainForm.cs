@@ -106,7 +106,7 @@ namespace EmissionCalculator
         private ToolStripMenuItem tsmiCompoundsTentative;
         private ToolStripMenuItem tsmiCompoundsApproved;
         private ToolStripSeparator toolStripMenuItem23;
-        private ToolStripMenuItem tsmiResetManualIdentitfication;
+        private ToolStripMenuItem tsmiResetManualIdentification;
         private ToolStripSeparator toolStripMenuItem7;
         private ToolStripSeparator toolStripSeparator11;
         private ToolStripMenuItem tsmiCompoundsHitList;
@@ -235,13 +235,13 @@ namespace EmissionCalculator
         private ToolStripMenuItem toolStripMenuItem13;
         private ToolStripSeparator toolStripMenuItem2;
         private ToolStripMenuItem tsmiForSelectedSample;
-        private ToolStripMenuItem tsmiIntegrateAllpeaks;
+        private ToolStripMenuItem tsmiIntegrateAllPeaks;
         private ToolStripMenuItem tsmiShowHumpSignals;
         private ToolStripMenuItem tsmiGetData2;
         private ToolStripMenuItem checkThresholdToolStripMenuItem;
         private ToolStripMenuItem tsmiIntegratePeaksDeconvoluteSearch;
         private ToolStripMenuItem tsmiIntegrateReportedPeaksSample;
-        private ToolStripMenuItem tsmiDeconvolutewLibrarySearch;
+        private ToolStripMenuItem tsmiDeconvoluteWithLibrarySearch;
         private ToolStripMenuItem tsmiViewAll;
         private ToolStripMenuItem tsmiViewSum;
         private ToolStripMenuItem tsmiViewReported;
@@ -255,7 +255,7 @@ namespace EmissionCalculator
         private ToolStripMenuItem tsmiCompoundsGroup;
         private TabControl tcHazards;
         private TabPage tpHazardClp;
-        private TabPage tpHazardGlaps;
+        private TabPage tpHazardGadsl;
         private TabPage tpHazardReach;
         private controlHazardsClp controlHazardsClp;
         private controlHazardsGadsl controlHazardsGadsl;
@@ -275,7 +275,7 @@ namespace EmissionCalculator
             // Settings controls are filled after InitializeComponent has created them; the grids'
             // row counts come from Data and the enum, so those sources must be filled before
             // construction.
-            InititalizeSettings();
+            InitializeSettings();
             SetupSignalMethods();
 
             _selectedCompounds = new List<Compound>();
@@ -295,7 +295,7 @@ namespace EmissionCalculator
         {
             gridQuantitation.Rows.Count = Enum.GetValues(typeof(AnalysisType)).Length;
         }
-        private void InititalizeSettings()
+        private void InitializeSettings()
         {
             // NumericUpDown throws if the stored value lies outside the control's Minimum and
             // Maximum, so saved settings must stay inside the designer ranges.

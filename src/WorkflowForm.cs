@@ -23,9 +23,9 @@ namespace EmissionCalculator {
     private System.Windows.Forms.Button btSampleIntegrateAllPeaks;
     private System.Windows.Forms.Button btSampleShowHump;
     private System.Windows.Forms.Button btGetData;
-    private System.Windows.Forms.Button btSampleIntegrateDecovoluteSearch;
+    private System.Windows.Forms.Button btSampleIntegrateDeconvoluteSearch;
     private System.Windows.Forms.Button btSampleIntegrateSearch;
-    private System.Windows.Forms.Button btSampleDecovoluteSearch;
+    private System.Windows.Forms.Button btSampleDeconvoluteSearch;
     private System.Windows.Forms.Button btSampleExcludeBelowThreshold;
     private System.Windows.Forms.Label label7;
     private System.Windows.Forms.Label label8;
@@ -38,9 +38,9 @@ namespace EmissionCalculator {
     private System.Windows.Forms.CheckBox cbSampleIntegrateAllPeaks;
     private System.Windows.Forms.CheckBox cbSampleShowHump;
     private System.Windows.Forms.CheckBox cbGetData;
-    private System.Windows.Forms.CheckBox cbSampleIntegrateDecovoluteSearch;
+    private System.Windows.Forms.CheckBox cbSampleIntegrateDeconvoluteSearch;
     private System.Windows.Forms.CheckBox cbSampleIntegrateSearch;
-    private System.Windows.Forms.CheckBox cbSampleDecovoluteSearch;
+    private System.Windows.Forms.CheckBox cbSampleDeconvoluteSearch;
     private System.Windows.Forms.CheckBox cbSampleExcludeBelowThreshold;
     private System.Windows.Forms.Label label9;
     private System.Windows.Forms.Label label10;
@@ -203,7 +203,7 @@ namespace EmissionCalculator {
       try {
         Enabled = false;
         SetCheckbox(sender);
-        MainForm.Instance.IntegrateAllpeaks();
+        MainForm.Instance.IntegrateAllPeaks();
       }
       finally {
         Enabled = true;
@@ -235,7 +235,7 @@ namespace EmissionCalculator {
     }
 
     // Process Samples. Integrate peaks, deconvolute and search button.
-    private void btSampleIntegrateDecovoluteSearch_Click(object sender, EventArgs e) {
+    private void btSampleIntegrateDeconvoluteSearch_Click(object sender, EventArgs e) {
       try {
         Enabled = false;
         SetCheckbox(sender);
@@ -259,11 +259,11 @@ namespace EmissionCalculator {
     }
 
     // Process Samples. Deconvolute peaks w/ library search button.
-    private void btSampleDecovoluteSearch_Click(object sender, EventArgs e) {
+    private void btSampleDeconvoluteSearch_Click(object sender, EventArgs e) {
       try {
         Enabled = false;
         SetCheckbox(sender);
-        MainForm.Instance.DeconvolutewLibrarySearch();
+        MainForm.Instance.DeconvoluteWithLibrarySearch();
       }
       finally {
         Enabled = true;
@@ -336,9 +336,9 @@ namespace EmissionCalculator {
       this.btSampleIntegrateAllPeaks = new System.Windows.Forms.Button();
       this.btSampleShowHump = new System.Windows.Forms.Button();
       this.btGetData = new System.Windows.Forms.Button();
-      this.btSampleIntegrateDecovoluteSearch = new System.Windows.Forms.Button();
+      this.btSampleIntegrateDeconvoluteSearch = new System.Windows.Forms.Button();
       this.btSampleIntegrateSearch = new System.Windows.Forms.Button();
-      this.btSampleDecovoluteSearch = new System.Windows.Forms.Button();
+      this.btSampleDeconvoluteSearch = new System.Windows.Forms.Button();
       this.btSampleExcludeBelowThreshold = new System.Windows.Forms.Button();
       this.label7 = new System.Windows.Forms.Label();
       this.label8 = new System.Windows.Forms.Label();
@@ -351,9 +351,9 @@ namespace EmissionCalculator {
       this.cbSampleIntegrateAllPeaks = new System.Windows.Forms.CheckBox();
       this.cbSampleShowHump = new System.Windows.Forms.CheckBox();
       this.cbGetData = new System.Windows.Forms.CheckBox();
-      this.cbSampleIntegrateDecovoluteSearch = new System.Windows.Forms.CheckBox();
+      this.cbSampleIntegrateDeconvoluteSearch = new System.Windows.Forms.CheckBox();
       this.cbSampleIntegrateSearch = new System.Windows.Forms.CheckBox();
-      this.cbSampleDecovoluteSearch = new System.Windows.Forms.CheckBox();
+      this.cbSampleDeconvoluteSearch = new System.Windows.Forms.CheckBox();
       this.cbSampleExcludeBelowThreshold = new System.Windows.Forms.CheckBox();
       this.label9 = new System.Windows.Forms.Label();
       this.label10 = new System.Windows.Forms.Label();
@@ -547,18 +547,18 @@ namespace EmissionCalculator {
       this.btGetData.UseVisualStyleBackColor = true;
       this.btGetData.Click += new System.EventHandler(this.btGetData_Click);
       // 
-      // btSampleIntegrateDecovoluteSearch
+      // btSampleIntegrateDeconvoluteSearch
       // 
-      this.btSampleIntegrateDecovoluteSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+      this.btSampleIntegrateDeconvoluteSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-      this.btSampleIntegrateDecovoluteSearch.Location = new System.Drawing.Point(35, 449);
-      this.btSampleIntegrateDecovoluteSearch.Name = "btSampleIntegrateDecovoluteSearch";
-      this.btSampleIntegrateDecovoluteSearch.Size = new System.Drawing.Size(303, 23);
-      this.btSampleIntegrateDecovoluteSearch.TabIndex = 9;
-      this.btSampleIntegrateDecovoluteSearch.Text = "4. Integrate peaks + deconvolute + search";
-      this.btSampleIntegrateDecovoluteSearch.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.btSampleIntegrateDecovoluteSearch.UseVisualStyleBackColor = true;
-      this.btSampleIntegrateDecovoluteSearch.Click += new System.EventHandler(this.btSampleIntegrateDecovoluteSearch_Click);
+      this.btSampleIntegrateDeconvoluteSearch.Location = new System.Drawing.Point(35, 449);
+      this.btSampleIntegrateDeconvoluteSearch.Name = "btSampleIntegrateDeconvoluteSearch";
+      this.btSampleIntegrateDeconvoluteSearch.Size = new System.Drawing.Size(303, 23);
+      this.btSampleIntegrateDeconvoluteSearch.TabIndex = 9;
+      this.btSampleIntegrateDeconvoluteSearch.Text = "4. Integrate peaks + deconvolute + search";
+      this.btSampleIntegrateDeconvoluteSearch.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+      this.btSampleIntegrateDeconvoluteSearch.UseVisualStyleBackColor = true;
+      this.btSampleIntegrateDeconvoluteSearch.Click += new System.EventHandler(this.btSampleIntegrateDeconvoluteSearch_Click);
       // 
       // btSampleIntegrateSearch
       // 
@@ -573,18 +573,18 @@ namespace EmissionCalculator {
       this.btSampleIntegrateSearch.UseVisualStyleBackColor = true;
       this.btSampleIntegrateSearch.Click += new System.EventHandler(this.btSampleIntegrateSearch_Click);
       // 
-      // btSampleDecovoluteSearch
+      // btSampleDeconvoluteSearch
       // 
-      this.btSampleDecovoluteSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+      this.btSampleDeconvoluteSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-      this.btSampleDecovoluteSearch.Location = new System.Drawing.Point(35, 520);
-      this.btSampleDecovoluteSearch.Name = "btSampleDecovoluteSearch";
-      this.btSampleDecovoluteSearch.Size = new System.Drawing.Size(303, 23);
-      this.btSampleDecovoluteSearch.TabIndex = 11;
-      this.btSampleDecovoluteSearch.Text = "4b. Deconvolute (w/ library search)";
-      this.btSampleDecovoluteSearch.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.btSampleDecovoluteSearch.UseVisualStyleBackColor = true;
-      this.btSampleDecovoluteSearch.Click += new System.EventHandler(this.btSampleDecovoluteSearch_Click);
+      this.btSampleDeconvoluteSearch.Location = new System.Drawing.Point(35, 520);
+      this.btSampleDeconvoluteSearch.Name = "btSampleDeconvoluteSearch";
+      this.btSampleDeconvoluteSearch.Size = new System.Drawing.Size(303, 23);
+      this.btSampleDeconvoluteSearch.TabIndex = 11;
+      this.btSampleDeconvoluteSearch.Text = "4b. Deconvolute (w/ library search)";
+      this.btSampleDeconvoluteSearch.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+      this.btSampleDeconvoluteSearch.UseVisualStyleBackColor = true;
+      this.btSampleDeconvoluteSearch.Click += new System.EventHandler(this.btSampleDeconvoluteSearch_Click);
       // 
       // btSampleExcludeBelowThreshold
       // 
@@ -700,14 +700,14 @@ namespace EmissionCalculator {
       this.cbGetData.TabIndex = 33;
       this.cbGetData.UseVisualStyleBackColor = true;
       // 
-      // cbSampleIntegrateDecovoluteSearch
+      // cbSampleIntegrateDeconvoluteSearch
       // 
-      this.cbSampleIntegrateDecovoluteSearch.AutoSize = true;
-      this.cbSampleIntegrateDecovoluteSearch.Location = new System.Drawing.Point(12, 454);
-      this.cbSampleIntegrateDecovoluteSearch.Name = "cbSampleIntegrateDecovoluteSearch";
-      this.cbSampleIntegrateDecovoluteSearch.Size = new System.Drawing.Size(15, 14);
-      this.cbSampleIntegrateDecovoluteSearch.TabIndex = 34;
-      this.cbSampleIntegrateDecovoluteSearch.UseVisualStyleBackColor = true;
+      this.cbSampleIntegrateDeconvoluteSearch.AutoSize = true;
+      this.cbSampleIntegrateDeconvoluteSearch.Location = new System.Drawing.Point(12, 454);
+      this.cbSampleIntegrateDeconvoluteSearch.Name = "cbSampleIntegrateDeconvoluteSearch";
+      this.cbSampleIntegrateDeconvoluteSearch.Size = new System.Drawing.Size(15, 14);
+      this.cbSampleIntegrateDeconvoluteSearch.TabIndex = 34;
+      this.cbSampleIntegrateDeconvoluteSearch.UseVisualStyleBackColor = true;
       // 
       // cbSampleIntegrateSearch
       // 
@@ -718,14 +718,14 @@ namespace EmissionCalculator {
       this.cbSampleIntegrateSearch.TabIndex = 35;
       this.cbSampleIntegrateSearch.UseVisualStyleBackColor = true;
       // 
-      // cbSampleDecovoluteSearch
+      // cbSampleDeconvoluteSearch
       // 
-      this.cbSampleDecovoluteSearch.AutoSize = true;
-      this.cbSampleDecovoluteSearch.Location = new System.Drawing.Point(12, 525);
-      this.cbSampleDecovoluteSearch.Name = "cbSampleDecovoluteSearch";
-      this.cbSampleDecovoluteSearch.Size = new System.Drawing.Size(15, 14);
-      this.cbSampleDecovoluteSearch.TabIndex = 36;
-      this.cbSampleDecovoluteSearch.UseVisualStyleBackColor = true;
+      this.cbSampleDeconvoluteSearch.AutoSize = true;
+      this.cbSampleDeconvoluteSearch.Location = new System.Drawing.Point(12, 525);
+      this.cbSampleDeconvoluteSearch.Name = "cbSampleDeconvoluteSearch";
+      this.cbSampleDeconvoluteSearch.Size = new System.Drawing.Size(15, 14);
+      this.cbSampleDeconvoluteSearch.TabIndex = 36;
+      this.cbSampleDeconvoluteSearch.UseVisualStyleBackColor = true;
       // 
       // cbSampleExcludeBelowThreshold
       // 
@@ -811,9 +811,9 @@ namespace EmissionCalculator {
       this.Controls.Add(this.label10);
       this.Controls.Add(this.label9);
       this.Controls.Add(this.cbSampleExcludeBelowThreshold);
-      this.Controls.Add(this.cbSampleDecovoluteSearch);
+      this.Controls.Add(this.cbSampleDeconvoluteSearch);
       this.Controls.Add(this.cbSampleIntegrateSearch);
-      this.Controls.Add(this.cbSampleIntegrateDecovoluteSearch);
+      this.Controls.Add(this.cbSampleIntegrateDeconvoluteSearch);
       this.Controls.Add(this.cbGetData);
       this.Controls.Add(this.cbSampleShowHump);
       this.Controls.Add(this.cbSampleIntegrateAllPeaks);
@@ -826,9 +826,9 @@ namespace EmissionCalculator {
       this.Controls.Add(this.label8);
       this.Controls.Add(this.label7);
       this.Controls.Add(this.btSampleExcludeBelowThreshold);
-      this.Controls.Add(this.btSampleDecovoluteSearch);
+      this.Controls.Add(this.btSampleDeconvoluteSearch);
       this.Controls.Add(this.btSampleIntegrateSearch);
-      this.Controls.Add(this.btSampleIntegrateDecovoluteSearch);
+      this.Controls.Add(this.btSampleIntegrateDeconvoluteSearch);
       this.Controls.Add(this.btGetData);
       this.Controls.Add(this.btSampleShowHump);
       this.Controls.Add(this.label6);

@@ -152,7 +152,7 @@ namespace EmissionCalculator.Tests
       {
         clp = _p.Main.Controls.Find("controlHazardsClp", true).Single();
         reach = _p.Main.Controls.Find("controlHazardsReach", true).Single();
-        foreach (var page in new[] { "tpSettings", "tpHazards", "tpHazardGlaps", "tpHazardReach", "tpHazardClp" }) Page(page);
+        foreach (var page in new[] { "tpSettings", "tpHazards", "tpHazardGadsl", "tpHazardReach", "tpHazardClp" }) Page(page);
         Assert.True(File.Exists((string)_p.Grid("grid", clp).Rows[0].Cells["File"].Value), "CLP list at the default path");
         Data.HazardsCpl = Data.HazardsReach = Data.HazardsGadsl = null;
         Assert.Equal("Repr. 2", Hit("108-88-3").HazardousCplClasses);

@@ -262,7 +262,7 @@ namespace EmissionCalculator.Tests
         Select("LPW1235_1_VOC");
         Click(wf, "btSampleIntegrateSearch");
         Select("LPW1235_1_VOC");
-        Click(wf, "btSampleDecovoluteSearch");
+        Click(wf, "btSampleDeconvoluteSearch");
       });
       var area = threshold.ToString(System.Globalization.CultureInfo.InvariantCulture);
       Assert.Contains($"8 peak peaks, area >= {area}", log);
@@ -294,7 +294,7 @@ namespace EmissionCalculator.Tests
       log = HostLog(() =>
       {
         Select("LPW1235_1_VOC");
-        Click(wf, "btSampleIntegrateDecovoluteSearch");
+        Click(wf, "btSampleIntegrateDeconvoluteSearch");
         ((CheckBox)wf.Controls.Find("cbPeakLimit", true).Single()).Checked = true;
         ((NumericUpDown)wf.Controls.Find("nupPeakLimit", true).Single()).Value = 3;
         try
