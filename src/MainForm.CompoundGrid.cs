@@ -286,9 +286,9 @@ namespace EmissionCalculator
             _lastMouseDownColHeaderGrid = grid;
             // Lists hidden columns and collapsed ones (width under 5) in key order so the user can
             // bring them back.
-            foreach (var col in grid.Cols.Cast<iGCol>().Where(col => !col.Visible || col.Width < 5).Select(col => col.Key).OrderBy(c => c).ToList())
+            foreach (var key in grid.Cols.Cast<iGCol>().Where(col => !col.Visible || col.Width < 5).Select(col => col.Key).OrderBy(c => c).ToList())
             {
-                var item = new ToolStripMenuItem(col);
+                var item = new ToolStripMenuItem(key);
                 item.Click += (o, args) =>
                 {
                     var toolStripItem = o as ToolStripMenuItem;

@@ -25,8 +25,8 @@ namespace EmissionCalculator
             WarningNoSelection(selected);
             foreach (Sample sample in selected)
             {
-                SignalMethod rawPeak = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
-                Addin.IntegrateSignalIncludeSpectraSearch(sample, SignalType.Peak, rawPeak, true);
+                SignalMethod peakMethod = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
+                Addin.IntegrateSignalIncludeSpectraSearch(sample, SignalType.Peak, peakMethod, true);
             }
             // The data is refreshed once, after every selected sample has been integrated, not
             // once per sample.
@@ -44,8 +44,8 @@ namespace EmissionCalculator
             WarningNoSelection(selected);
             foreach (Sample sample in selected)
             {
-                SignalMethod rawPeak = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
-                Addin.IntegrateSignalIncludeSpectraSearch(sample, SignalType.Peak, rawPeak, true);
+                SignalMethod peakMethod = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
+                Addin.IntegrateSignalIncludeSpectraSearch(sample, SignalType.Peak, peakMethod, true);
             }
             Addin.GetData();
             TimerBringToFront.Start();
@@ -61,8 +61,8 @@ namespace EmissionCalculator
             WarningNoSelection(selected);
             foreach (Sample sample in selected)
             {
-                SignalMethod rawpeak = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
-                Addin.IntegrateSignal(sample, SignalType.Peak, rawpeak);
+                SignalMethod peakMethod = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
+                Addin.IntegrateSignal(sample, SignalType.Peak, peakMethod);
             }
             Addin.GetData();
             TimerBringToFront.Start();
@@ -78,8 +78,8 @@ namespace EmissionCalculator
             WarningNoSelection(selected);
             foreach (Sample sample in selected)
             {
-                SignalMethod rawpeak = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
-                Addin.IntegrateSignalIncludeSpectraSearch(sample, SignalType.Peak, rawpeak, true);
+                SignalMethod peakMethod = Data.SignalMethods.FindMethod(sample, SignalType.Peak);
+                Addin.IntegrateSignalIncludeSpectraSearch(sample, SignalType.Peak, peakMethod, true);
             }
             Addin.GetData();
             TimerBringToFront.Start();

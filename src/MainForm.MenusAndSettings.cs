@@ -375,34 +375,34 @@ namespace EmissionCalculator
             for (int i = tsmiReport.DropDownItems.Count - 1; i > -1; i--)
                 if (tsmiReport.DropDownItems[i].Tag != null)
                     tsmiReport.DropDownItems.RemoveAt(i);
-            foreach (var tfn in AppSettings.Default.ReportTemplateFileNames)
+            foreach (var templateFileName in AppSettings.Default.ReportTemplateFileNames)
             {
-                if (!File.Exists(tfn)) continue;
+                if (!File.Exists(templateFileName)) continue;
                 // The Tag is set only to mark the item as generated. Its value has no other use
                 // here.
-                var tsi = new ToolStripMenuItem(tfn) {Tag = 1};
+                var tsi = new ToolStripMenuItem(templateFileName) {Tag = 1};
                 // The lambda reads the sample at click time, not at the time the menu was built.
                 tsi.Click += (o, args) => GenerateReport(Sample, tsi.Text, false);
                 tsmiReport.DropDownItems.Add(tsi);
             }
         }
 
-        private void GenerateReport(Sample sample, string tfn, bool createpdf)
+        private void GenerateReport(Sample sample, string templateFileName, bool createPdf)
         {
             if (sample == null || sample.DataFile == null) return;
-            if (!File.Exists(tfn)) return;
+            if (!File.Exists(templateFileName)) return;
             // The report is written next to the data file under the name <data file
             // name>_<timestamp><template extension>. The timestamp keeps repeated reports from
             // overwriting each other.
-            var resultfn = Path.Combine(Path.GetDirectoryName(sample.DataFile),
+            var resultFileName = Path.Combine(Path.GetDirectoryName(sample.DataFile),
                                         Path.GetFileNameWithoutExtension(sample.DataFile) +
                                         "_" + DateTime.Now.ToString(DateTimeExtensions.ConsecutiveFormat) +
-                                        Path.GetExtension(tfn));
-            ExcelExport.CreateReport(sample, resultfn, tfn);
-            ExcelExport.RunExcelMacro(resultfn, createpdf);
+                                        Path.GetExtension(templateFileName));
+            ExcelExport.CreateReport(sample, resultFileName, templateFileName);
+            ExcelExport.RunExcelMacro(resultFileName, createPdf);
             // The result is opened only for spreadsheet output. When a PDF is requested, the macro
             // step is expected to produce the output file.
-            if (!createpdf) Process.Start(resultfn);
+            if (!createPdf) Process.Start(resultFileName);
         }
 
         private void tsmiSelectTemplate_Click(object sender, EventArgs e)

@@ -551,14 +551,14 @@ namespace EmissionCalculator
             // reload, because setting Sample to null and resetting the row counts below discards
             // them.
             var selectedSampleCell = new Point(gridSample.CurCell?.ColIndex ?? 0, gridSample.CurCell?.RowIndex ?? 0);
-            var selectedHvPoint = new Point(gridSample.HScrollBar.Value, gridSample.VScrollBar.Value);
+            var sampleScrollPoint = new Point(gridSample.HScrollBar.Value, gridSample.VScrollBar.Value);
             var selectedSampleCells = gridSample.SelectedCells
                 .Cast<iGCell>()
                 .Select(c => new Point(c.ColIndex, c.RowIndex))
                 .ToList();
 
             var selectedCompoundCell = new Point(gridCompound.CurCell?.ColIndex ?? 0, gridCompound.CurCell?.RowIndex ?? 0);
-            var selectedVvPoint = new Point(gridCompound.HScrollBar.Value, gridCompound.VScrollBar.Value);
+            var compoundScrollPoint = new Point(gridCompound.HScrollBar.Value, gridCompound.VScrollBar.Value);
             var selectedCompoundCells = gridCompound.SelectedCells
                 .Cast<iGCell>()
                 .Select(c => new Point(c.ColIndex, c.RowIndex))
@@ -620,8 +620,8 @@ namespace EmissionCalculator
                     // applied unchecked.
                     if (selectedCompoundCell.Y < gridCompound.Rows.Count && selectedCompoundCell.X < gridCompound.Cols.Count)
                         gridCompound.SetCurCell(selectedCompoundCell.Y, selectedCompoundCell.X);
-                    gridCompound.VScrollBar.Value = selectedVvPoint.Y;
-                    gridCompound.HScrollBar.Value = selectedVvPoint.X;
+                    gridCompound.VScrollBar.Value = compoundScrollPoint.Y;
+                    gridCompound.HScrollBar.Value = compoundScrollPoint.X;
 
                     selectedCompoundCells.Where(c => c.Y < gridCompound.Rows.Count && c.X < gridCompound.Cols.Count)
                         .ToList()
@@ -635,8 +635,8 @@ namespace EmissionCalculator
                 {
                     if (selectedSampleCell.Y < gridSample.Rows.Count && selectedSampleCell.X < gridSample.Cols.Count)
                         gridSample.SetCurCell(selectedSampleCell.Y, selectedSampleCell.X);
-                    gridSample.VScrollBar.Value = selectedHvPoint.Y;
-                    gridSample.HScrollBar.Value = selectedHvPoint.X;
+                    gridSample.VScrollBar.Value = sampleScrollPoint.Y;
+                    gridSample.HScrollBar.Value = sampleScrollPoint.X;
 
                     selectedSampleCells.Where(c => c.Y < gridSample.Rows.Count && c.X < gridSample.Cols.Count)
                         .ToList()

@@ -467,14 +467,14 @@ namespace EmissionCalculator
       // Columns narrower than 5 pixels count as hidden alongside invisible ones, so columns
       // squeezed to near zero width can also be brought back from this menu. Keys are sorted so
       // the menu order stays stable.
-      var lastValues = grid.Cols.Cast<iGCol>()
+      var hiddenColumnKeys = grid.Cols.Cast<iGCol>()
         .Where(col => ( !col.Visible || col.Width < 5 ) )
         .Select( col => col.Key ).OrderBy( c => c ).ToList();
 
 
-      foreach( var col in lastValues )
+      foreach( var key in hiddenColumnKeys )
       {
-        var item = new ToolStripMenuItem( col );
+        var item = new ToolStripMenuItem( key );
         item.Click += ( o, args ) =>
         {
           var menuItem = o as ToolStripMenuItem;

@@ -270,10 +270,10 @@ namespace EmissionCalculator
             if (selectedRows.Count < 1) return;
             var selectedCols = grid.SelectedCellsColumns();
             if (selectedCols.Count < 1) return;
-            bool res = false;
+            bool anyRow = false;
             for (int r = selectedRows.First(); r <= selectedRows.Last(); r++)
             {
-                bool res2 = false;
+                bool anyColumn = false;
                 for (int c2 = selectedCols.First(); c2 <= selectedCols.Last(); c2++)
                 {
                     int c = grid.Cols.FromOrder(c2).Index;
@@ -290,14 +290,14 @@ namespace EmissionCalculator
                         }
                     }
                     text += '\t';
-                    res2 = true;
+                    anyColumn = true;
                 }
                 // Drops the trailing tab of the row.
-                if (res2) text = text.Substring(0, text.Length - 1);
+                if (anyColumn) text = text.Substring(0, text.Length - 1);
                 text += Environment.NewLine;
-                res = true;
+                anyRow = true;
             }
-            if (res)
+            if (anyRow)
             {
                 text = text.Substring(0, text.Length - Environment.NewLine.Length);
             }
