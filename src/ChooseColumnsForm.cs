@@ -55,8 +55,8 @@ namespace EmissionCalculator {
                 _selected.Clear();
                 // Any selected cell selects its whole row, and _selected keeps the rows in
                 // ascending order so InsertRange preserves their relative order.
-                foreach (var r in this.colgrid.SelectedCells.Cast<iGCell>().Select(delegate (iGCell c) { return c.RowIndex; }).Distinct().OrderBy(delegate (int r) { return r; }).ToList()) {
-                    this.colgrid.Rows[r].Cells.Cast<iGCell>().ToList().ForEach(delegate (iGCell c) { c.Selected = true; });
+                foreach (var r in this.colgrid.SelectedCells.Cast<iGCell>().Select(c => c.RowIndex).Distinct().OrderBy(r => r).ToList()) {
+                    this.colgrid.Rows[r].Cells.Cast<iGCell>().ToList().ForEach(c => c.Selected = true);
                     _selected.Add(_data[r]);
                 }
             } finally {
@@ -69,9 +69,9 @@ namespace EmissionCalculator {
             try {
                 foreach (var row in this.colgrid.Rows.Cast<iGRow>()) {
                     if (_selected.Contains(_data[row.Index]))
-                        row.Cells.Cast<iGCell>().ToList().ForEach(delegate (iGCell c) { c.Selected = true; });
+                        row.Cells.Cast<iGCell>().ToList().ForEach(c => c.Selected = true);
                     else
-                        row.Cells.Cast<iGCell>().ToList().ForEach(delegate (iGCell c) { c.Selected = false; });
+                        row.Cells.Cast<iGCell>().ToList().ForEach(c => c.Selected = false);
                 }
             } finally {
                 _disableSelectionChanged = false;
@@ -91,7 +91,6 @@ namespace EmissionCalculator {
             UpdateCheckBoxColumns();
             SelectSelected();
             this.colgrid.Refresh();
-            return;
         }
 
         private int RemoveSelectedRows() {
@@ -119,7 +118,6 @@ namespace EmissionCalculator {
             UpdateCheckBoxColumns();
             SelectSelected();
             this.colgrid.Refresh();
-            return;
         }
 
         /// <summary>
@@ -139,8 +137,7 @@ namespace EmissionCalculator {
 
         private void colgrid_BeforeCommitEdit(object sender, iGBeforeCommitEditEventArgs e) {
             if (this.colgrid.Cols[e.ColIndex].Key == "Visible") {
-                var value = (bool)e.NewValue;
-                _data[e.RowIndex].visible = value;
+                _data[e.RowIndex].visible = (bool)e.NewValue;
                 UpdateCheckBoxColumns();
                 this.Invalidate(true);
             }

@@ -139,8 +139,7 @@ namespace EmissionCalculator
             e.BackColor = backColor;
             // The text colour is worked out from the final background, so it stays readable after
             // all the blending.
-            var foreColor = backColor.ContrastColor();
-            e.ForeColor = foreColor;
+            e.ForeColor = backColor.ContrastColor();
         }
 
         private void gridCompound_CellMouseDown(object sender, iGCellMouseDownEventArgs e)
@@ -496,8 +495,7 @@ namespace EmissionCalculator
         private void cmsHits_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             e.Cancel = false;
-            var ctrl = this.FindFocusedControl();
-            var grid = ctrl as iGrid;
+            var grid = this.FindFocusedControl() as iGrid;
             if (grid?.CurCell == null)
                 return;
             if (Sample == null)
@@ -522,8 +520,7 @@ namespace EmissionCalculator
             var descriptions = _compound.PeakType == PeakType.Hump ? AppSettings.Default.HumpDescriptions : AppSettings.Default.PeakDescriptions;
             if (descriptions.Any())
             {
-                var sep = new ToolStripSeparator();
-                cmsHits.Items.Insert(index++, sep);
+                cmsHits.Items.Insert(index++, new ToolStripSeparator());
                 foreach (var description in descriptions)
                 {
                     var menuItem = new ToolStripMenuItem();

@@ -6,11 +6,6 @@ using Infragistics.Documents.Excel;
 using MoreLinq;
 using SharpConfig;
 using TenTec.Windows.iGridLib;
-using iGColPattern = TenTec.Windows.iGridLib.iGColPattern;
-using iGCellStyle = TenTec.Windows.iGridLib.iGCellStyle;
-using iGFooterStyle = TenTec.Windows.iGridLib.iGFooterStyle;
-using iGHeaderStyle = TenTec.Windows.iGridLib.iGHeaderStyle;
-using iGUserControl = TenTec.Windows.iGridLib.iGUserControl;
 
 namespace EmissionCalculator
 {

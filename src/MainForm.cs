@@ -302,8 +302,8 @@ namespace EmissionCalculator
             nupAmountThreshold.Value = (decimal)AppSettings.Default.AmountThreshold;
             nupCalAmount.Value = (decimal)AppSettings.Default.CalAmount;
             tbRiCalibrationFile.Text = AppSettings.Default.RiCalFile;
-            cbCompoundNavigation.Checked = AppSettings .Default .AutoNavigateCompounds;
-            cbHideLowHitSingleDeconvolutes.Checked = AppSettings .Default .HideLowHitSingleDeconvolutes;
+            cbCompoundNavigation.Checked = AppSettings.Default.AutoNavigateCompounds;
+            cbHideLowHitSingleDeconvolutes.Checked = AppSettings.Default.HideLowHitSingleDeconvolutes;
             nupDominantMassesMaxCount.Value = (decimal)AppSettings.Default.DominantMassesMaxCount;
             nupDominantMassesThreshold.Value = (decimal)AppSettings.Default.DominantMassesThreshold;
             cbDominantHighestWithHash.Checked = AppSettings.Default.DominantHighestWithHash;
@@ -312,9 +312,9 @@ namespace EmissionCalculator
 
             // Lines is given a new array, so later edits in the text box do not change the
             // setting's collection directly.
-            tbGroupNames.Lines = AppSettings.Default.PeakGroupNames.ToList().ToArray();
-            tbPeakDescriptions.Lines = AppSettings.Default.PeakDescriptions.ToList().ToArray();
-            tbHumpDescriptions.Lines = AppSettings.Default.HumpDescriptions.ToList().ToArray();
+            tbGroupNames.Lines = AppSettings.Default.PeakGroupNames.ToArray();
+            tbPeakDescriptions.Lines = AppSettings.Default.PeakDescriptions.ToArray();
+            tbHumpDescriptions.Lines = AppSettings.Default.HumpDescriptions.ToArray();
 
             tbAnalysisTypeRegExp.Text = AppSettings.Default.AnalysisTypeRegExp.Trim();
             tbSampleNumberRegExp.Text = AppSettings.Default.SampleNumberRegExp.Trim();
@@ -437,11 +437,8 @@ namespace EmissionCalculator
         {
             if (Sample == null) return;
 
-            foreach (
-                    iGRow r in gridCompound.Rows)
+            foreach (iGRow r in gridCompound.Rows)
             {
-                var c = r;
-
             }
         }
 
@@ -456,8 +453,7 @@ namespace EmissionCalculator
                 if (Enum.TryParse(grid.Cols[c].Key, out ca))
                 {
                     // The value is written as its string form; null becomes an empty string.
-                    var key = string.Format("{0}", value);
-                    Sample.VisibleCompounds[r][ca] = key;
+                    Sample.VisibleCompounds[r][ca] = string.Format("{0}", value);
                 }
             }
             else if (grid == gridSample)

@@ -299,8 +299,7 @@ namespace EmissionCalculator
       e.BackColor = color;
       // Foreground is derived from the final background so text contrasts with it whichever blend
       // was applied.
-      var c = color.ContrastColor();
-      e.ForeColor = c;
+      e.ForeColor = color.ContrastColor();
     }
 
 
@@ -618,8 +617,7 @@ namespace EmissionCalculator
           compound[attr] = e.NewText;
           break;
         case CompoundAttribute.ReportCalculation:
-          var value = (string)e.NewValue;
-          compound[attr] = value;
+          compound[attr] = (string)e.NewValue;
           // Changing the report calculation marks the whole sample as modified, unlike comment and
           // review status edits.
           Sample.Modified = true;

@@ -180,7 +180,7 @@ namespace EmissionCalculator
             List<List<string>> values = new List<List<string>>();
             foreach (var line in lines)
             {
-                var items = (line.Split('\t'));
+                var items = line.Split('\t');
                 values.Add(items.ToList());
                 totalColumns = Math.Max(totalColumns, items.Length);
             }
@@ -316,9 +316,8 @@ namespace EmissionCalculator
 
         public static iGCell CellFromPoint(this iGrid grid, System.Drawing.Point point)
         {
-            var localPoint = point;
             // Assumes every row has the default height; mixed row heights give a wrong row.
-            int row = (grid.VScrollBar.Value + localPoint.Y - (grid.Header.Visible ? grid.Header.Height : 0)) / grid.DefaultRow.Height;
+            int row = (grid.VScrollBar.Value + point.Y - (grid.Header.Visible ? grid.Header.Height : 0)) / grid.DefaultRow.Height;
             int col = -1;
             int x = grid.RowHeader.Visible ? grid.RowHeader.Width : 0;
             // Columns are walked in display order; col is the column index of the one reached.
@@ -326,9 +325,8 @@ namespace EmissionCalculator
             {
                 col = column.Index;
                 if (!column.Visible) continue;
-                int dx = column.Width;
-                x += dx;
-                if (x <= localPoint.X) continue;
+                x += column.Width;
+                if (x <= point.X) continue;
                 break;
             }
             // A point right of the last column gives the last column; a point above the rows can

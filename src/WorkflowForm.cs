@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 namespace EmissionCalculator {
-  // ROLE: Workflow window that triggers the processing steps of the main form.
+  // Workflow window that triggers the processing steps of the main form.
   public class WorkflowForm : Form {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Button btSelectAllRuns;
