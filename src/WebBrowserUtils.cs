@@ -29,7 +29,7 @@ namespace EmissionCalculator
         public static string GetDefaultBrowserPath()
         {
             const string key = @"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http";
-            const string key2 = @"$BROWSER$\shell\open\command";
+            const string commandKeyTemplate = @"$BROWSER$\shell\open\command";
             RegistryKey regKey = null;
 
             try
@@ -51,7 +51,7 @@ namespace EmissionCalculator
                 string browser = regKey.GetValue("ProgId").ToString();
                 regKey.Close();
 
-                string key3 = key2.Replace("$BROWSER$", browser);
+                string key3 = commandKeyTemplate.Replace("$BROWSER$", browser);
 
                 var regKey3 = Registry.ClassesRoot.OpenSubKey(key3, false);
                 string path2 = CleanifyBrowserPath(regKey3?.GetValue(null) as string);
