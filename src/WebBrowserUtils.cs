@@ -51,9 +51,9 @@ namespace EmissionCalculator
                 string browser = regKey.GetValue("ProgId").ToString();
                 regKey.Close();
 
-                string key3 = commandKeyTemplate.Replace("$BROWSER$", browser);
+                string commandKey = commandKeyTemplate.Replace("$BROWSER$", browser);
 
-                var regKey3 = Registry.ClassesRoot.OpenSubKey(key3, false);
+                var regKey3 = Registry.ClassesRoot.OpenSubKey(commandKey, false);
                 string path2 = CleanifyBrowserPath(regKey3?.GetValue(null) as string);
                 regKey3?.Close();
                 return path2;
