@@ -39,13 +39,13 @@ namespace EmissionCalculator
                 regKey = Registry.CurrentUser.OpenSubKey(key + "\\UserChoice", false);
                 if (regKey == null)
                 {
-                    var regKey2 = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false);
-                    if (regKey2 == null)
+                    var fallbackRegKey = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false);
+                    if (fallbackRegKey == null)
                     {
-                        regKey2 = Registry.CurrentUser.OpenSubKey(key, false);
+                        fallbackRegKey = Registry.CurrentUser.OpenSubKey(key, false);
                     }
-                    string path1 = CleanifyBrowserPath(regKey2?.GetValue(null) as string);
-                    regKey2?.Close();
+                    string path1 = CleanifyBrowserPath(fallbackRegKey?.GetValue(null) as string);
+                    fallbackRegKey?.Close();
                     return path1;
                 }
                 string browser = regKey.GetValue("ProgId").ToString();
