@@ -53,9 +53,9 @@ namespace EmissionCalculator
 
                 string commandKey = commandKeyTemplate.Replace("$BROWSER$", browser);
 
-                var regKey3 = Registry.ClassesRoot.OpenSubKey(commandKey, false);
-                string path2 = CleanifyBrowserPath(regKey3?.GetValue(null) as string);
-                regKey3?.Close();
+                var commandRegKey = Registry.ClassesRoot.OpenSubKey(commandKey, false);
+                string path2 = CleanifyBrowserPath(commandRegKey?.GetValue(null) as string);
+                commandRegKey?.Close();
                 return path2;
             }
             catch (Exception ex)
