@@ -44,9 +44,9 @@ namespace EmissionCalculator
                     {
                         fallbackRegKey = Registry.CurrentUser.OpenSubKey(key, false);
                     }
-                    string path1 = CleanifyBrowserPath(fallbackRegKey?.GetValue(null) as string);
+                    string fallbackPath = CleanifyBrowserPath(fallbackRegKey?.GetValue(null) as string);
                     fallbackRegKey?.Close();
-                    return path1;
+                    return fallbackPath;
                 }
                 string browser = regKey.GetValue("ProgId").ToString();
                 regKey.Close();
