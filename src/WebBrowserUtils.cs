@@ -54,9 +54,9 @@ namespace EmissionCalculator
                 string commandKey = commandKeyTemplate.Replace("$BROWSER$", browser);
 
                 var commandRegKey = Registry.ClassesRoot.OpenSubKey(commandKey, false);
-                string path2 = CleanifyBrowserPath(commandRegKey?.GetValue(null) as string);
+                string userChoicePath = CleanifyBrowserPath(commandRegKey?.GetValue(null) as string);
                 commandRegKey?.Close();
-                return path2;
+                return userChoicePath;
             }
             catch (Exception ex)
             {
