@@ -233,8 +233,7 @@ namespace __ScriptNamespace
       Query.OrConditions = false;
       Query.AddCondition( DataItemXMLAttrs.ItemType, CompareOptions.Equal, ItemType.Compound);
       Query.AddCondition( DataItemXMLAttrs.DataSourceID, CompareOptions.Equal, sample.DataSourceId);
-      var i = ExecuteQuery();
-      foreach (var item in i)
+      foreach (var item in ExecuteQuery())
       {
         var cpd = item.DataObj as ICompound;
         // Compounds without a retention time value are skipped.
@@ -370,9 +369,7 @@ namespace __ScriptNamespace
       var n = new NxySpectrum();
       foreach (var p in qualitativeFxData.PeakList)
       {
-        var x = p.CenterX;
-        var y = p.Height;
-        n.AddPoint(x, y);
+        n.AddPoint(p.CenterX, p.Height);
       }
       // Spectrum is scaled so its largest value is 1000, then points at or under 5 are dropped.
       // Duplicates are reduced before scaling so they cannot distort the maximum.
@@ -642,8 +639,7 @@ namespace __ScriptNamespace
     {
       // Symmetric difference: ids present in exactly one of the two collections. With collection2
       // empty the result is all of collection1.
-      var setA = collection1.Where(s => !collection2.Contains(s)).Union(collection2.Where(s1 => !collection1.Contains(s1))).ToList();
-      return setA;
+      return collection1.Where(s => !collection2.Contains(s)).Union(collection2.Where(s1 => !collection1.Contains(s1))).ToList();
     }
 
     private ICollection<int> CheckedItems
@@ -732,9 +728,8 @@ namespace __ScriptNamespace
           AddParents(keep, compound.SpecId);
           Difference(keep, checkedItems).ForEach(CmdMarkDataItem);
           CmdHighlightDataItem(compound.SpecId, true);
-          var scp = new ItemStateChangeParam();
-          scp.arrItemStateChange = new[] {new ItemStateChange {itemId = compound.PeakId, newState = true}};
-          var arrItemStateChange = scp;
+          var arrItemStateChange = new ItemStateChangeParam();
+          arrItemStateChange.arrItemStateChange = new[] {new ItemStateChange {itemId = compound.PeakId, newState = true}};
           var at = new ActionItemCollection(false);
           try
           {
@@ -769,8 +764,7 @@ namespace __ScriptNamespace
         foreach (var item in items)
         {
           _mainForm.Progress();
-          var dataFile = item;
-          var s = GetSample(dataFile.ItemID);
+          var s = GetSample(item.ItemID);
           if (s != null)
           {
             Data.Samples.Add(s);
@@ -823,8 +817,7 @@ namespace __ScriptNamespace
       Query.AddCondition( DataItemXMLAttrs.ItemType, CompareOptions.Equal, ItemType.Chromatogram);
       Query.AddCondition( DataItemXMLAttrs.DataSourceID, CompareOptions.Equal, sample.DataSourceId);
       Query.AddCondition( DataItemXMLAttrs.ItemGroup, CompareOptions.Equal, ItemGroup.AcqData);
-      var chromatograms = ExecuteQuery().Where(c => ((Chromatogram) c.DataObj).Description.ChromType == ChromType.MassSpec).ToList();
-      return chromatograms;
+      return ExecuteQuery().Where(c => ((Chromatogram) c.DataObj).Description.ChromType == ChromType.MassSpec).ToList();
     }
 
     public void ExtractTicsIfRequired(Sample sample)
