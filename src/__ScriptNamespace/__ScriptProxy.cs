@@ -612,8 +612,8 @@ namespace __ScriptNamespace
 
     private void AddParents(ICollection<int> list, int id)
     {
-      var didParentID = m_appManager.DataHeirarchy.GetDataItem(id);
-      var item = didParentID;
+      var startItem = m_appManager.DataHeirarchy.GetDataItem(id);
+      var item = startItem;
       // Walks up from the item to the root, adding each ancestor id once. Ancestors of the same
       // item type as the starting item are skipped.
       while (item != null && item.ItemID != DataHierarchy.RootItemId)
@@ -623,7 +623,7 @@ namespace __ScriptNamespace
         {
           break;
         }
-        if (item.ItemType == didParentID.ItemType)
+        if (item.ItemType == startItem.ItemType)
         {
           continue;
         }
