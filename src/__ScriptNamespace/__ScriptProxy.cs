@@ -483,13 +483,13 @@ namespace __ScriptNamespace
       {
         // Peak compounds are identified through their spectrum item. If none exists, the sample is
         // flagged Modified and nothing is sent to the host.
-        var i = GetSpectrumFromByPeak(compound);
-        if (i == null)
+        var spectrumItem = GetSpectrumFromByPeak(compound);
+        if (spectrumItem == null)
         {
           compound.Signal.Sample.Modified = true; 
           return;
         }
-        dataItemId = i.ItemID;
+        dataItemId = spectrumItem.ItemID;
       }
       else
       {
