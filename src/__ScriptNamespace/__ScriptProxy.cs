@@ -483,7 +483,7 @@ namespace __ScriptNamespace
       {
         // Peak compounds are identified through their spectrum item. If none exists, the sample is
         // flagged Modified and nothing is sent to the host.
-        var spectrumItem = GetSpectrumFromByPeak(compound);
+        var spectrumItem = GetSpectrumByPeak(compound);
         if (spectrumItem == null)
         {
           compound.Signal.Sample.Modified = true; 
@@ -520,7 +520,7 @@ namespace __ScriptNamespace
       GetHitInfo(compound);
     }
 
-    private IDataItem GetSpectrumFromByPeak(Compound compound)
+    private IDataItem GetSpectrumByPeak(Compound compound)
     {
       Query.ClearConditions();
       Query.OrConditions = false;
