@@ -432,17 +432,17 @@ namespace __ScriptNamespace
         var hits = manualIdResultPlus.ToList();
         for (var i = 0; i < hits.Count; i++)
         {
-          var mIhit = hits[i];
+          var manualIdHit = hits[i];
           // Only manual identifications flagged Best become hits.
-          if (!mIhit.Best)
+          if (!manualIdHit.Best)
           {
             continue;
           }
           var manualHit = new Hit(compound)
           {
-            ItemId = (int)mIhit.ID,
-            Name = mIhit.CompoundName,
-            Cas = "0-00-0".Equals(mIhit.CasId) ? null : mIhit.CasId,
+            ItemId = (int)manualIdHit.ID,
+            Name = manualIdHit.CompoundName,
+            Cas = "0-00-0".Equals(manualIdHit.CasId) ? null : manualIdHit.CasId,
             ManualIdentification = true
           };
           compound.HitList?.Add(manualHit);
