@@ -823,11 +823,11 @@ namespace __ScriptNamespace
     public void ExtractTicsIfRequired(Sample sample)
     {
       var chromatograms = GetTics(sample);
-      var cCount = 0;
+      var topLevelCount = 0;
       if (chromatograms.Any())
       {
         var lowestParent = chromatograms.OrderBy(t => t.ParentID).First().ParentID;
-        cCount = chromatograms.Where(t => t.ParentID == lowestParent).ToList().Count;
+        topLevelCount = chromatograms.Where(t => t.ParentID == lowestParent).ToList().Count;
       }
       var mCount = 0;
       switch (sample.SampleType)
@@ -852,7 +852,7 @@ namespace __ScriptNamespace
       // Extracts MS chromatograms until the top-level count reaches the required number: 3 for
       // Sample, 1 for every other listed type. A Sample with 1 existing chromatogram triggers 2
       // extractions. With the count already at or above the target, none run.
-      for (var i = cCount; i < mCount; i++)
+      for (var i = topLevelCount; i < mCount; i++)
       {
         var psetExtractChrom = new PSetExtractChrom
         {
