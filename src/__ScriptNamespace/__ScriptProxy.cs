@@ -829,30 +829,30 @@ namespace __ScriptNamespace
         var lowestParent = chromatograms.OrderBy(t => t.ParentID).First().ParentID;
         topLevelCount = chromatograms.Where(t => t.ParentID == lowestParent).ToList().Count;
       }
-      var mCount = 0;
+      var requiredCount = 0;
       switch (sample.SampleType)
       {
         case SampleType.Blank:
-          mCount = 1;
+          requiredCount = 1;
           break;
         case SampleType.Cal:
-          mCount = 1;
+          requiredCount = 1;
           break;
         case SampleType.Qc:
-          mCount = 1;
+          requiredCount = 1;
           break;
         case SampleType.RiCal:
-          mCount = 1;
+          requiredCount = 1;
           break;
         case SampleType.Sample:
-          mCount = 3;
+          requiredCount = 3;
           break;
       }
 
       // Extracts MS chromatograms until the top-level count reaches the required number: 3 for
       // Sample, 1 for every other listed type. A Sample with 1 existing chromatogram triggers 2
       // extractions. With the count already at or above the target, none run.
-      for (var i = topLevelCount; i < mCount; i++)
+      for (var i = topLevelCount; i < requiredCount; i++)
       {
         var psetExtractChrom = new PSetExtractChrom
         {
