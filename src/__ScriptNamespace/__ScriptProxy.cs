@@ -1604,9 +1604,9 @@ namespace __ScriptNamespace
       new CmdUpdateCoverageMap(m_appManager).Execute();
     }
 
-    void CmdFindCompounds(AppOperations selectedFindCompunds, int[] analysisIds, RangeCollection selectedTimeRanges = null)
+    void CmdFindCompounds(AppOperations selectedFindCompounds, int[] analysisIds, RangeCollection selectedTimeRanges = null)
     {
-      new CmdFindCompounds(m_appManager, selectedFindCompunds, analysisIds, selectedTimeRanges).Execute();
+      new CmdFindCompounds(m_appManager, selectedFindCompounds, analysisIds, selectedTimeRanges).Execute();
     }
 
     void CmdCompoundWorkFlow(int[] analysisIds, RangeCollection selectedTimeRanges)
