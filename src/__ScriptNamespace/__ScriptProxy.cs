@@ -1690,9 +1690,9 @@ namespace __ScriptNamespace
       new CmdExportAllChromatogramToCSV(m_appManager).Execute();
     }
 
-    void CmdExportPlots(ContentToInclude contenttoInclude, ReportContents reportContent, ReportDestination destination)
+    void CmdExportPlots(ContentToInclude contentToInclude, ReportContents reportContent, ReportDestination destination)
     {
-      new CmdExportPlots(m_appManager, contenttoInclude, reportContent, destination).Execute();
+      new CmdExportPlots(m_appManager, contentToInclude, reportContent, destination).Execute();
     }
 
     void CmdProteinDeconvolution()
