@@ -366,17 +366,17 @@ namespace __ScriptNamespace
       }
       compound.SpecId = item.ItemID;
       var qualitativeFxData = (QualFXData)item.DataObj;
-      var n = new NxySpectrum();
+      var spectrum = new NxySpectrum();
       foreach (var p in qualitativeFxData.PeakList)
       {
-        n.AddPoint(p.CenterX, p.Height);
+        spectrum.AddPoint(p.CenterX, p.Height);
       }
       // Spectrum is scaled so its largest value is 1000, then points at or under 5 are dropped.
       // Duplicates are reduced before scaling so they cannot distort the maximum.
-      n.RemoveSmallerNDuplicates();
-      n.Normalize(1000);
-      n.Threshold(5);
-      compound.Spectrum = n;
+      spectrum.RemoveSmallerNDuplicates();
+      spectrum.Normalize(1000);
+      spectrum.Threshold(5);
+      compound.Spectrum = spectrum;
     }
 
     private void GetHitInfo(Compound compound, IResultList resultList)
