@@ -728,12 +728,12 @@ namespace __ScriptNamespace
           AddParents(keep, compound.SpecId);
           Difference(keep, checkedItems).ForEach(CmdMarkDataItem);
           CmdHighlightDataItem(compound.SpecId, true);
-          var arrItemStateChange = new ItemStateChangeParam();
-          arrItemStateChange.arrItemStateChange = new[] {new ItemStateChange {itemId = compound.PeakId, newState = true}};
+          var stateChangeParam = new ItemStateChangeParam();
+          stateChangeParam.arrItemStateChange = new[] {new ItemStateChange {itemId = compound.PeakId, newState = true}};
           var at = new ActionItemCollection(false);
           try
           {
-            CmdChangeHighlightPeaks(compound.ChromId, arrItemStateChange, at);
+            CmdChangeHighlightPeaks(compound.ChromId, stateChangeParam, at);
           }
           catch (Exception exception)
           {
