@@ -277,19 +277,19 @@ namespace EmissionCalculator {
             });
 
             if (AppSettings.Default.HideLowHitSingleDeconvolutes) {
-                // ToList takes a snapshot because cn removes compounds from this list while it is
-                // being walked.
+                // ToList takes a snapshot because RemoveChild removes compounds from this list while
+                // it is being walked.
                 this.ToList().Where(c => c.Children.Count > 0).ForEach(c => {
                     Compound child = c.Children.First();
                     // With a single child, the child is dropped if it has no hit, if it has the
                     // same hit name as the parent, or if the parent scores at least as high. Any
                     // one of these is enough.
                     if (c.Children.Count == 1) {
-                        if (child.Hit == null) cn(child);
-                        if (string.Equals(c.Hit?.Name, child.Hit?.Name)) cn(child);
-                        if ((c.Hit?.MatchScore ?? 0.0) >= (child.Hit?.MatchScore ?? 0.0)) cn(child);
+                        if (child.Hit == null) RemoveChild(child);
+                        if (string.Equals(c.Hit?.Name, child.Hit?.Name)) RemoveChild(child);
+                        if ((c.Hit?.MatchScore ?? 0.0) >= (child.Hit?.MatchScore ?? 0.0)) RemoveChild(child);
                     } else if (c.Children.All(p => string.Equals(p.Hit?.Name, c.Hit?.Name)))
-                        c.Children.ToList().ForEach(cn);
+                        c.Children.ToList().ForEach(RemoveChild);
                 });
             }
 
@@ -737,7 +737,7 @@ namespace EmissionCalculator {
             VisibleCompounds = this.Where(c => c.ReportCalculation >= minimumReportCalculation).ToList();
         }
 
-        private void cn(Compound c) {
+        private void RemoveChild(Compound c) {
             // The child is removed both from its parent and from the sample, while its Parent
             // reference is left as it is.
             c.Parent.Children.Remove(c);
