@@ -462,16 +462,16 @@ namespace EmissionCalculator {
                         CustomerName = value;
                         break;
                     case SampleAttribute.ProductionDate:
-                        ProductionDate = DateTime.TryParse(value, out DateTime date) ? date : DateTime.MinValue;
+                        ProductionDate = DateTime.TryParse(value, out DateTime productionDate) ? productionDate : DateTime.MinValue;
                         break;
                     case SampleAttribute.ReportDate:
-                        ReportDate = DateTime.TryParse(value, out DateTime date2) ? date2 : DateTime.MinValue;
+                        ReportDate = DateTime.TryParse(value, out DateTime reportDate) ? reportDate : DateTime.MinValue;
                         break;
                     case SampleAttribute.ConditionStart:
-                        ConditionStart = DateTime.TryParse(value, out DateTime date3) ? date3 : DateTime.MinValue;
+                        ConditionStart = DateTime.TryParse(value, out DateTime conditionStart) ? conditionStart : DateTime.MinValue;
                         break;
                     case SampleAttribute.ConditionEnd:
-                        ConditionEnd = DateTime.TryParse(value, out DateTime date4) ? date4 : DateTime.MinValue;
+                        ConditionEnd = DateTime.TryParse(value, out DateTime conditionEnd) ? conditionEnd : DateTime.MinValue;
                         break;
                     case SampleAttribute.Dimensions:
                         Dimensions = value;
