@@ -329,12 +329,12 @@ namespace EmissionCalculator {
                 var signal = Signals[SignalType.Peak];
                 if (signal == null || signal.Count < 1) return null;
 
-                double x = Data.Quantitation[AnalysisType];
+                double expectedRetentionTime = Data.Quantitation[AnalysisType];
                 // If no expected time is known, there is no calibration compound.
-                if (x.IsZeroOrInfOrNaN()) return null;
+                if (expectedRetentionTime.IsZeroOrInfOrNaN()) return null;
                 // The calibration compound is the peak whose retention time is closest to the
                 // expected time from the quantitation for this analysis type.
-                return signal.MinBy(cx => Math.Abs(cx.RetentionTime - x)).First();
+                return signal.MinBy(c => Math.Abs(c.RetentionTime - expectedRetentionTime)).First();
             }
         }
 
