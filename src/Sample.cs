@@ -149,9 +149,9 @@ namespace EmissionCalculator {
         }
 
         public void DefaultSampleData() {
-            var analysisType = Path.GetFileNameWithoutExtension(Method); 
+            var methodName = Path.GetFileNameWithoutExtension(Method); 
             // Parsing ignores case. A missing or unknown value leaves AnalysisType unchanged.
-            var value = ExtractByRegExp(analysisType, AppSettings.Default.AnalysisTypeRegExp, 1);
+            var value = ExtractByRegExp(methodName, AppSettings.Default.AnalysisTypeRegExp, 1);
             if (Enum.TryParse(value, true, out AnalysisType enumValue))
                 AnalysisType = enumValue;
             value = ExtractByRegExp(SampleName, AppSettings.Default.SampleNumberRegExp, 1);
