@@ -229,11 +229,11 @@ namespace EmissionCalculator {
 
             // The non-hump total is only a fallback. When an AllPeak signal exists, its raw areas
             // are used instead.
-            var totalAreaPercent = this.Where(c => c.PeakType != PeakType.Hump && c.ReportCalculation >= ReportCalculation.Sum).Sum(c => c.NormArea);
+            var totalAreaNonHump = this.Where(c => c.PeakType != PeakType.Hump && c.ReportCalculation >= ReportCalculation.Sum).Sum(c => c.NormArea);
             _totalAreaH = this.Where(c => c.PeakType == PeakType.Hump && c.ReportCalculation >= ReportCalculation.Sum).Sum(c => c.NormArea);
 
             var signal = Signals[SignalType.AllPeak];
-            _totalAreaP = signal?.Sum(c => c.Area) ?? totalAreaPercent;
+            _totalAreaP = signal?.Sum(c => c.Area) ?? totalAreaNonHump;
 
             // Reported compounds are numbered 1, 2, 3... in list order, and compounds below
             // Report get 0.
