@@ -651,12 +651,12 @@ namespace EmissionCalculator {
             // Nothing is written unless something changed. The final reset of Modified to false
             // leaves Dirty untouched.
             if (!Modified) return;
-            var cf = new Configuration();
+            var config = new Configuration();
             foreach (var attribute in StoredAttributes) {
-                cf["Sample"][$"{attribute}"].StringValue = this[attribute];
+                config["Sample"][$"{attribute}"].StringValue = this[attribute];
             }
 
-            cf.SaveToFile(ConfigFile);
+            config.SaveToFile(ConfigFile);
 
             foreach (var signal in Signals.Values)
                 signal?.Save();
