@@ -230,14 +230,14 @@ namespace EmissionCalculator {
         #region Save
 
         /// <summary>
-        /// pKey carries the previous compound's key, so two consecutive compounds that round to the
-        /// same retention time are told apart by " 2". Only adjacent duplicates are caught, so the
-        /// compounds are expected in retention-time order.
+        /// previousKey carries the previous compound's key, so two consecutive compounds that round
+        /// to the same retention time are told apart by " 2". Only adjacent duplicates are caught,
+        /// so the compounds are expected in retention-time order.
         /// </summary>
-        public void Save(SharpConfig.Configuration config, ref string pKey) {
+        public void Save(SharpConfig.Configuration config, ref string previousKey) {
             var key = $"{RetentionTime:0.000}";
-            if (string.Equals(key,pKey)) key += " 2";
-            pKey = key;
+            if (string.Equals(key,previousKey)) key += " 2";
+            previousKey = key;
             // The name is written only when ItemId is negative; hits with a non-negative ItemId
             // are not saved by name.
             if (Hit?.Name != null && !string.IsNullOrWhiteSpace(Hit.Name)) {

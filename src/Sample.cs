@@ -666,28 +666,28 @@ namespace EmissionCalculator {
 
         public void SaveCompounds() {
             var config = new Configuration();
-            string pRt = string.Empty;
-            // pRt carries the previous retention time so that equal consecutive times get distinct
-            // section keys. LoadCompounds must walk the list in the same order.
-            ForEach(c => c.Save(config, ref pRt));
+            string previousKey = string.Empty;
+            // previousKey carries the previous retention time so that equal consecutive times get
+            // distinct section keys. LoadCompounds must walk the list in the same order.
+            ForEach(c => c.Save(config, ref previousKey));
             config.SaveToFile(ConfigCompoundsFile);
         }
 
         public void LoadCompounds() {
             if (!File.Exists(ConfigCompoundsFile)) return;
             var config = Configuration.LoadFromFile(ConfigCompoundsFile);
-            string pRt = string.Empty;
+            string previousKey = string.Empty;
             foreach (var c in this) {
                 // The section key is the retention time to three decimals. A repeat of the
                 // previous key gets " 2" appended, for example 5.123 and then "5.123 2".
-                var rt = $"{c.RetentionTime:0.000}";
-                if (string.Equals(rt, pRt)) rt += " 2";
-                pRt = rt;
-                c.Comment = config[rt]["CompoundComment"].StringValue;
-                c.GroupName = config[rt]["GroupName"].StringValue;
-                if (Enum.TryParse(config[rt]["ReviewStatus"].StringValue, out ReviewStatus reviewStatus))
+                var key = $"{c.RetentionTime:0.000}";
+                if (string.Equals(key, previousKey)) key += " 2";
+                previousKey = key;
+                c.Comment = config[key]["CompoundComment"].StringValue;
+                c.GroupName = config[key]["GroupName"].StringValue;
+                if (Enum.TryParse(config[key]["ReviewStatus"].StringValue, out ReviewStatus reviewStatus))
                     c.ReviewStatus = reviewStatus;
-                if (Enum.TryParse(config[rt]["ReportCalculation"].StringValue, out ReportCalculation reportCalculation))
+                if (Enum.TryParse(config[key]["ReportCalculation"].StringValue, out ReportCalculation reportCalculation))
                     c.ReportCalculation = reportCalculation;
             }
         }
