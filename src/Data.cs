@@ -388,7 +388,7 @@ namespace EmissionCalculator {
                         Enum.TryParse(value, out ReviewStatus);
                         break;
                     case CompoundAttribute.ReportCalculation    :
-                        if (Enum.TryParse(value, out ReportCalculation rt)) ReportCalculation = rt;
+                        if (Enum.TryParse(value, out ReportCalculation reportCalculation)) ReportCalculation = reportCalculation;
                         break;
                     case CompoundAttribute.CompoundComment      : Comment = value;      break;
                     case CompoundAttribute.GroupName            : GroupName = value;    break;
