@@ -753,10 +753,10 @@ namespace EmissionCalculator {
                 if (values.Length < 2) continue;
                 var masses = values[1].Split(',');
                 foreach (var mass in masses) {
-                    if (double.TryParse(mass, out double i)) {
+                    if (double.TryParse(mass, out double value)) {
                         // Masses are rounded to integers, with the fraction point moved to .7.
                         // Example: 43.7 becomes 44, while 43.6 becomes 43.
-                        entry.Masses.Add((int)Math.Truncate(i+.3));
+                        entry.Masses.Add((int)Math.Truncate(value+.3));
                     }
                 }
             }
