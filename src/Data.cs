@@ -595,11 +595,11 @@ namespace EmissionCalculator {
         /// </summary>
         public static double CalibResponseFactor {
             get {
-                var qualitySamples = Samples
+                var calSamples = Samples
                             .Where(s => s.IsCal && !s.Reject);
                 double value = 0;
                 var count = 0;
-                foreach (var sample in qualitySamples) {
+                foreach (var sample in calSamples) {
                     var sampleValue = sample.CalibResponseFactor;
                     if (sampleValue.IsZeroOrInfOrNaN()) continue;
                     count++;
