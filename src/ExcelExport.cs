@@ -10,11 +10,11 @@ namespace EmissionCalculator
   public class ExcelExport
   {
     /// <summary>
-    /// Fills the template at the given path and saves the result under fn. Shared sheets are filled
-    /// first, then every visible sheet gets sample and compound values through its own named
+    /// Fills the template at the given path and saves the result under fileName. Shared sheets are
+    /// filled first, then every visible sheet gets sample and compound values through its own named
     /// references.
     /// </summary>
-    public static void CreateReport(Sample sample, string fn, string template)
+    public static void CreateReport(Sample sample, string fileName, string template)
     {
       Workbook wb = Workbook.Load(template);
 
@@ -40,7 +40,7 @@ namespace EmissionCalculator
         }  
       }
 
-      wb.Save(fn);
+      wb.Save(fileName);
     }
 
     static void Chromatogram(Sample sample, Workbook wb)
@@ -429,14 +429,14 @@ namespace EmissionCalculator
     /// argument. The workbook is then closed without saving, so any changes the macro makes stay
     /// only in the files it writes itself.
     /// </summary>
-    public static void RunExcelMacro(string fn, bool createpdf)
+    public static void RunExcelMacro(string fileName, bool createpdf)
     {
       Microsoft.Office.Interop.Excel.Application oApp;
       Microsoft.Office.Interop.Excel.Workbook oWkb = null;
       oApp = new Microsoft.Office.Interop.Excel.Application(); //COM-Object for Excel
       try
       {
-        oWkb = oApp.Workbooks.Open(fn);
+        oWkb = oApp.Workbooks.Open(fileName);
         oApp.Run("Start", createpdf);
         Thread.Sleep(1000);
       }
