@@ -142,25 +142,25 @@ namespace EmissionCalculator
       int rowIndex = cell.RowIndex;
 
       double rt = 0, ri = 0, rs = 0;
-      int pkcnt = 0;
+      int pointCount = 0;
       foreach (ChromPoint p in signal.Chromatogram)
       {
         int colIndex = cell.ColumnIndex;
         rt += p.Rt;
         ri += p.Ri;
         rs += p.Rs;
-        pkcnt++;
+        pointCount++;
 
         // Each row holds the mean of skip consecutive points. Leftover points at the end, fewer
         // than skip, are never written.
-        if (pkcnt >= skip)
+        if (pointCount >= skip)
         { // write point
-          ws.Rows[rowIndex].Cells[colIndex++].Value = rt / pkcnt;
-          ws.Rows[rowIndex].Cells[colIndex++].Value = ri / pkcnt;
-          ws.Rows[rowIndex].Cells[colIndex++].Value = rs / pkcnt;
+          ws.Rows[rowIndex].Cells[colIndex++].Value = rt / pointCount;
+          ws.Rows[rowIndex].Cells[colIndex++].Value = ri / pointCount;
+          ws.Rows[rowIndex].Cells[colIndex++].Value = rs / pointCount;
           rowIndex++;
           rs = ri = rt = 0f;
-          pkcnt = 0;
+          pointCount = 0;
         }
       }
     }
