@@ -32,7 +32,7 @@ namespace EmissionCalculator
                         // zero-based cell index: 'C' becomes 2.
                         var cas = CasUtils.ExtractCas(row.Cells[file.CasColumn - 65].GetText());
                         if (cas == null) { continue; }
-                        foreach (var ca in cas.Where(ca => !String.IsNullOrWhiteSpace(ca)))
+                        foreach (var casNumber in cas.Where(casNumber => !String.IsNullOrWhiteSpace(casNumber)))
                         {
                             // A label column outside A to J falls back to the fixed label of the
                             // file entry, so one file can tag every CAS it lists.
@@ -52,7 +52,7 @@ namespace EmissionCalculator
                             if (String.IsNullOrWhiteSpace(joinedLabels)) { continue; }
                             // A CAS found again in a later row or file overwrites the earlier
                             // labels, so file order decides which labels win.
-                            this[ca] = joinedLabels;
+                            this[casNumber] = joinedLabels;
                         }
                     }
                 }
