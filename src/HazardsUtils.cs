@@ -64,7 +64,7 @@ namespace EmissionCalculator
         {
             var result = new List<string>();
 
-            foreach (iGRow row in grid.Rows.Cast<iGRow>())
+            foreach (iGRow row in grid.Rows)
             {
                 // Cells are joined with tabs in the order of Columns, so that order has to match
                 // what HazardsFile.TryParse expects.
