@@ -50,8 +50,8 @@ namespace EmissionCalculator
 
                 try
                 {
-                    using (var hklm = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Agilent\\MassHunter"))
-                        _massHunterHome = hklm?.GetValue("CustomerHome")?.ToString().TrimEnd('\\');
+                    using (var massHunterKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Agilent\\MassHunter"))
+                        _massHunterHome = massHunterKey?.GetValue("CustomerHome")?.ToString().TrimEnd('\\');
                 }
                 catch (Exception)
                 {
