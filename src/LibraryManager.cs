@@ -97,10 +97,7 @@ namespace EmissionCalculator
             nCompound.SetMolecularWeightNull();
             if (compound.Hit != null)
             {
-                var name = "";
-                if (!string.IsNullOrWhiteSpace(compound.Hit.Name)) { name = compound.Hit.Name; }
-
-                if (!string.IsNullOrWhiteSpace(name)) { nCompound.CompoundName = name; }
+                if (!string.IsNullOrWhiteSpace(compound.Hit.Name)) { nCompound.CompoundName = compound.Hit.Name; }
 
                 if (!string.IsNullOrWhiteSpace(compound.Hit.Cas)) { nCompound.CASNumber = compound.Hit.Cas; }
 
