@@ -425,11 +425,11 @@ namespace EmissionCalculator
     }
 
     /// <summary>
-    /// Opens the saved report in Excel and runs the workbook's "Start" macro with createpdf as its
+    /// Opens the saved report in Excel and runs the workbook's "Start" macro with createPdf as its
     /// argument. The workbook is then closed without saving, so any changes the macro makes stay
     /// only in the files it writes itself.
     /// </summary>
-    public static void RunExcelMacro(string fileName, bool createpdf)
+    public static void RunExcelMacro(string fileName, bool createPdf)
     {
       Microsoft.Office.Interop.Excel.Application oApp;
       Microsoft.Office.Interop.Excel.Workbook oWkb = null;
@@ -437,7 +437,7 @@ namespace EmissionCalculator
       try
       {
         oWkb = oApp.Workbooks.Open(fileName);
-        oApp.Run("Start", createpdf);
+        oApp.Run("Start", createPdf);
         Thread.Sleep(1000);
       }
       finally
